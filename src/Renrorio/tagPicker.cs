@@ -964,8 +964,8 @@ public class tagPicker : UserControl
         var iCursorPos = cb.Text.IndexOf('[');
         var bTextEditingRightFromBracket = false;
 
-        // True when the text has no bracket or the caret was at or left of the first bracket.
-        if (iCursorPos == -1 || iCursorPositionBeforeLostFocus <= iCursorPos)
+        // True when the caret was right of the first bracket, where the index is edited.
+        if (iCursorPos != -1 && iCursorPositionBeforeLostFocus > iCursorPos)
             bTextEditingRightFromBracket = true;
 
         var a2 = new Addresses(dictParent, ref myTPData, false, true, bGlobal,

@@ -1,4 +1,3 @@
-using BrightIdeasSoftware;
 using System.Drawing;
 using System.Drawing.Design;
 

@@ -1,6 +1,6 @@
 using System.Collections;
 using System.IO;
-using Renrorio.Units;
+using static Renrorio.Units;
 
 namespace vFactory
 {

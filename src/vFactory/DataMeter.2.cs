@@ -270,7 +270,7 @@ namespace vFactory
                 //-1 is a default "bad read" value that will get translated into a red error indicator
                 value = -1;
                 //get the value that will end up referencing the meter pointer
-                Form1.objectToFloat(((DataMeter)inputTool.data).eKeyMeter.dtAddress, ((DataMeter)inputTool.data).eKeyMeter.val, ref value);
+                Form1.objectToFloat(((DataMeter)inputTool.data).eKeyMeter.dtAddress, ((DataMeter)inputTool.data).eKeyMeter.val, out value);
             }
 
             // The pointer is drawn last so that it sits on top of the bands and the face.

@@ -21,7 +21,7 @@ namespace vFactory
                 float fStart = Form1.immediateToFloat(((DataProgress)inputTool.data).eMin);
                 float fStop = Form1.immediateToFloat(((DataProgress)inputTool.data).eMax);
                 float fCurrent = -1; 
-                Form1.objectToFloat(((DataProgress)inputTool.data).eKeyProgress.dtAddress, ((DataProgress)inputTool.data).eKeyProgress.val, ref fCurrent);
+                Form1.objectToFloat(((DataProgress)inputTool.data).eKeyProgress.dtAddress, ((DataProgress)inputTool.data).eKeyProgress.val, out fCurrent);
 
                 // Min 0, max 200 and current 50 give 25. Equal min and max do not throw: float
                 // division gives infinity, which is clamped to 100.

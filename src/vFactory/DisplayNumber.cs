@@ -8,8 +8,6 @@ using System.Drawing.Text;
 using System.Windows.Forms.VisualStyles;
 
 using Renrorio;
-using ArchitectureLibrary;
-using vDataEngine;
 
 using System.Management;
 using System.Net;

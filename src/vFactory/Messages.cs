@@ -3,9 +3,6 @@ using System.Collections;
 
 namespace vFactory
 {
-    public delegate void delegateForceCom(string sCom);
-    public delegate void delegateRefreshComs();
-
     /// <summary>
     /// Explicit values keep each type's number fixed if members are reordered.
     /// </summary>
