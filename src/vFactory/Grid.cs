@@ -132,6 +132,7 @@ namespace vFactory
             tool.bDefined = true;
             alTools.Add(tool);
             addHistory();
+            Refresh();
             return tool;
         }
 
