@@ -6,7 +6,7 @@ cd "$(dirname "$0")"
 dotnet build tests/vFactory.Tests -nologo -v q || exit 1
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 out=$(mktemp)
-(cd tests/vFactory.Tests/bin/Debug/net48 && mono "$runner" vFactory.Tests.dll -noshadow) 2>&1 | tee "$out"
+(cd tests/vFactory.Tests/bin/Debug/net48 && timeout 1500 mono "$runner" vFactory.Tests.dll -noshadow) 2>&1 | tee "$out"
 line=$(grep -E "Total: [0-9]+" "$out" | tail -1)
 rm -f "$out"
 total=$(echo "$line" | sed -E 's/.*Total: ([0-9]+).*/\1/')

@@ -23,6 +23,7 @@ namespace vFactory.Tests
             HashSet<Form> seen = new HashSet<Form>();
             foreach (Form f in Application.OpenForms)
                 seen.Add(f);
+            Exception failure = null;
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
@@ -32,13 +33,20 @@ namespace vFactory.Tests
                         continue;
                     seen.Add(f);
                     Action<Form> handler = handlers.Count > 0 ? handlers.Dequeue() : (Action<Form>)(g => g.Close());
-                    handler(f);
+                    // Run after this tick returns, so that a dialog the handler opens is handled too.
+                    f.BeginInvoke(new Action(() =>
+                    {
+                        try { handler(f); }
+                        catch (Exception ex) { failure = failure ?? ex; f.Close(); }
+                    }));
                     return;
                 }
             };
             timer.Start();
             try { act(); }
             finally { timer.Stop(); timer.Dispose(); }
+            if (failure != null)
+                throw new Exception("in a dialog: " + failure.Message, failure);
             Assert.Empty(handlers);
         }
 
