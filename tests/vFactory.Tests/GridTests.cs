@@ -99,5 +99,99 @@ namespace vFactory.Tests
                 Assert.Equal(sTag, sShown);
             }
         }
+    
+        [Fact]
+        public void CancelDropsTheNewTool()
+        {
+            using (Page page = new Page())
+            {
+                Tool tool = null;
+                Ui.withDialogs(() => tool = page.form1.grid1.placeTool(ButtonToolbar.ButtonType.Light, 2, 3), f => { fill(ButtonToolbar.ButtonType.Light, f); Ui.cancel(f); });
+                Assert.Null(tool);
+                Assert.Empty(page.form1.grid1.alTools);
+                Assert.Null(page.form1.grid1.placeTool(ButtonToolbar.ButtonType.LineGraph, 28, 0));
+            }
+        }
+
+        static Tool add(Grid grid, ButtonToolbar.ButtonType type, int x, int y)
+        {
+            Tool tool = Tool.setDefaults(type);
+            tool.x = x;
+            tool.y = y;
+            grid.alTools.Add(tool);
+            return tool;
+        }
+
+        [Fact]
+        public void ToolsMoveAndResizeOnlyWithinThePageTheirLimitsAndFreeCells()
+        {
+            Grid grid = new Form1().grid1;
+            grid.Dock = DockStyle.None;
+            grid.Size = new System.Drawing.Size(600, 400);
+            Tool graph = add(grid, ButtonToolbar.ButtonType.LineGraph, 0, 0);
+            Tool number = add(grid, ButtonToolbar.ButtonType.DisplayNumber, 21, 0);
+            Tool light = add(grid, ButtonToolbar.ButtonType.Light, 26, 0);
+
+            Assert.False(grid.moveTool(light, 22, 0));
+            Assert.False(grid.moveTool(light, 30, 0));
+            Assert.False(grid.moveTool(light, -1, 0));
+            Assert.True(grid.moveTool(light, 29, 19));
+
+            Assert.True(grid.resizeTool(graph, 30, 2));
+            Assert.Equal(new[] { 20, 4 }, new[] { graph.width, graph.height });
+            grid.moveTool(light, 26, 0);
+            Assert.False(grid.resizeTool(number, 6, 1));
+            Assert.True(grid.resizeTool(number, 5, 5));
+            Assert.Equal(new[] { 5, 1 }, new[] { number.width, number.height });
+            grid.resizeTool(light, 3, 3);
+            Assert.Equal(new[] { 1, 1 }, new[] { light.width, light.height });
+        }
+
+        static void mouse(Grid grid, string sWhat, int x, int y)
+        {
+            grid.GetType().GetMethod("Grid_Mouse" + sWhat, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(grid, new object[] { grid, new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
+        }
+
+        [Fact]
+        public void DraggingMovesAToolDraggingItsCornerResizesItAndUndoRedoStepThroughTheChanges()
+        {
+            Grid grid = new Form1().grid1;
+            grid.Dock = DockStyle.None;
+            grid.Size = new System.Drawing.Size(600, 400);
+            Tool graph = add(grid, ButtonToolbar.ButtonType.MeterGraph, 1, 1);
+            graph.data = new DataMeter();
+            grid.addHistory();
+
+            mouse(grid, "Down", 30, 30);
+            mouse(grid, "Move", 90, 70);
+            mouse(grid, "Up", 90, 70);
+            Assert.Equal(new[] { 4, 3 }, new[] { graph.x, graph.y });
+
+            mouse(grid, "Down", 158, 138);
+            mouse(grid, "Move", 198, 158);
+            mouse(grid, "Up", 198, 158);
+            Assert.Equal(new[] { 6, 5 }, new[] { graph.width, graph.height });
+
+            grid.undo();
+            Tool t = (Tool)grid.alTools[0];
+            Assert.Equal(new[] { 4, 3, 4, 4 }, new[] { t.x, t.y, t.width, t.height });
+            grid.undo();
+            t = (Tool)grid.alTools[0];
+            Assert.Equal(new[] { 1, 1 }, new[] { t.x, t.y });
+            grid.undo();
+            grid.undo();
+            Assert.Empty(grid.alTools);
+            grid.redo();
+            grid.redo();
+            Assert.Equal(4, ((Tool)grid.alTools[0]).x);
+
+            grid.moveTool((Tool)grid.alTools[0], 10, 10);
+            grid.addHistory();
+            grid.redo();
+            Assert.Equal(10, ((Tool)grid.alTools[0]).x);
+            grid.undo();
+            Assert.Equal(4, ((Tool)grid.alTools[0]).x);
+        }
     }
 }

@@ -118,6 +118,7 @@ namespace vFactory.Tests
         public void TheLightDialogAcceptsOnlyABitTagAndItsBrowserListsTheBitTags()
         {
             Form1 form1 = new Form1();
+            form1.grid1.Dock = DockStyle.None;
             form1.grid1.Size = new System.Drawing.Size(600, 400);
             foreach (var kvp in tags().dict)
                 form1.grid1.myConns.dict.Add(kvp.Key, kvp.Value);

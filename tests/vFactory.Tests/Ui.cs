@@ -116,6 +116,7 @@ Setpoint Float  register  8  0  yes";
         {
             form1.sModuleAddress = "127.0.0.1";
             form1.iModulePort = controller.start(0);
+            form1.grid1.Dock = System.Windows.Forms.DockStyle.None;
             form1.grid1.Size = new System.Drawing.Size(600, 400);
             Assert.True(form1.connectController("127.0.0.1"));
         }
