@@ -1,3 +1,5 @@
+using System.Net;
+using System.Net.Sockets;
 using Renrorio;
 using Xunit;
 
@@ -14,10 +16,53 @@ namespace vFactory.Tests
                 Assert.Equal(8, conns.dict.Count);
                 Assert.Equal(dataTypes._bit, conns.GetConn("Running").dataType);
                 Assert.Equal(dataSources.output, conns.GetConn("Running").dataSource);
+                Assert.Equal(1, conns.GetConn("Running").mask);
                 Assert.Equal(dataTypes._float, conns.GetConn("Setpoint").dataType);
+                Assert.Equal(dataSources.register, conns.GetConn("Setpoint").dataSource);
                 Assert.True(conns.GetConn("Setpoint").bRemoteWritable);
                 Assert.False(conns.GetConn("Level").bRemoteWritable);
                 Assert.Equal(4, conns.GetConn("Speed").index);
+            }
+        }
+
+        [Fact]
+        public void ARecordDecodesIntoItsTagsFields()
+        {
+            byte[] record = new byte[37];
+            System.Text.Encoding.ASCII.GetBytes("Sensors         ").CopyTo(record, 9);
+            record[25] = 0x36;
+            record[27] = 0x01; record[28] = 0x02;
+            record[31] = 0x00; record[32] = 0x0A;
+            record[35] = 0x40 | 0x20 | 0x80;
+            record[36] = 7;
+            string sName = "";
+            connection conn = connection.convertT_TypeToConnection(record, ref sName, true);
+            Assert.Equal("Sensors", sName);
+            Assert.Equal(dataTypes._i16, conn.dataType);
+            Assert.True(conn.bIsArray);
+            Assert.Equal(258, conn.index);
+            Assert.Equal(10, conn.iArraySize);
+            Assert.Equal(dataSources.input, conn.dataSource);
+            Assert.Equal(7, conn.iPin);
+            Assert.True(conn.bRemoteWritable);
+        }
+
+        [Fact]
+        public void WithNothingListeningConnectSaysSoAndKeepsTheTags()
+        {
+            using (Page page = new Page())
+            {
+                TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+                free.Start();
+                page.form1.iModulePort = ((IPEndPoint)free.LocalEndpoint).Port;
+                free.Stop();
+                string sMessage = null;
+                bool bConnected = true;
+                Ui.withDialogs(() => bConnected = page.form1.connectController("127.0.0.1"),
+                    f => { sMessage = Ui.message(f); f.Close(); });
+                Assert.False(bConnected);
+                Assert.Contains("Could not connect to 127.0.0.1", sMessage);
+                Assert.Equal(8, page.form1.grid1.myConns.dict.Count);
             }
         }
     }

@@ -75,6 +75,14 @@ namespace vFactory.Tests
                 .Invoke(och, new object[] { och, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
         }
 
+        /// <summary>
+        /// The text of a message box (Mono's MessageBoxForm draws it itself).
+        /// </summary>
+        public static string message(Form f)
+        {
+            return field<string>(f, "msgbox_text");
+        }
+
         public static void ok(Form f) { press(f, "panelOK"); }
 
         public static void cancel(Form f) { press(f, "panelCancel"); }
