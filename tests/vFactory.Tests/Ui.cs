@@ -55,6 +55,11 @@ namespace vFactory.Tests
             return (T)o.GetType().GetField(sName, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
         }
 
+        public static object call(object o, string sMethod, params object[] args)
+        {
+            return o.GetType().GetMethod(sMethod, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
+        }
+
         public static tagPicker picker(Form f, string sName)
         {
             object o = field<object>(f, sName);
