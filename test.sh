@@ -1,8 +1,15 @@
 #!/usr/bin/env bash
 # Builds the program, the stand-in controller and the tests, then runs the tests under Mono.
-# Needs a running X display (DISPLAY), e.g. Xvfb.
+# The forms need an X display: without DISPLAY it starts Xvfb for the run.
 set -uo pipefail
 cd "$(dirname "$0")"
+if [ -z "${DISPLAY:-}" ]; then
+  Xvfb :98 -screen 0 1280x1024x24 >/dev/null 2>&1 &
+  xvfb=$!
+  trap 'kill $xvfb' EXIT
+  export DISPLAY=:98
+  sleep 2
+fi
 dotnet build tests/vFactory.Tests -nologo -v q || exit 1
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 out=$(mktemp)

@@ -26,6 +26,26 @@ namespace vFactory.Tests
         }
 
         [Fact]
+        public void ConnectListsTheModuleAddressAndChoosingItFillsThePagesTags()
+        {
+            using (Page page = new Page())
+            {
+                page.form1.grid1.myConns.dict.Clear();
+                object[] listed = null;
+                Ui.withDialogs(() => Ui.call(page.form1, "miConnect_Click", null, System.EventArgs.Empty),
+                    f =>
+                    {
+                        System.Windows.Forms.ListBox lb = Ui.field<System.Windows.Forms.ListBox>(f, "lbComs");
+                        listed = new System.Collections.ArrayList(lb.Items).ToArray();
+                        lb.SelectedItem = "127.0.0.1";
+                        Ui.call(f, "bnConnect_Click", null, System.EventArgs.Empty);
+                    });
+                Assert.Contains("127.0.0.1", listed);
+                Assert.Equal(8, page.form1.grid1.myConns.dict.Count);
+            }
+        }
+
+        [Fact]
         public void ARecordDecodesIntoItsTagsFields()
         {
             byte[] record = new byte[37];

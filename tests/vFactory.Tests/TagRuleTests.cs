@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Renrorio;
@@ -128,6 +129,7 @@ namespace vFactory.Tests
                 f =>
                 {
                     tagPicker tp = Ui.picker(f, "factoryTagPicker1");
+                    Assert.Equal(new[] { "Running", "Start" }, new System.Collections.ArrayList(tp.cb.Items).ToArray().Select(o => o.ToString()));
                     string[,] bad = { { "Level", "Address isn't of an allowed type" }, { "", "Specify Address by typing, use drop-down list or click Address Button" },
                                       { "abc[", "Closing bracket is missing" }, { "Nope", "Can't create new address using this tool" } };
                     for (int i = 0; i < bad.GetLength(0); i++)
