@@ -53,6 +53,7 @@ namespace vFactory
             dataGridView1.Location = new Point(12, 108);
             dataGridView1.Size = new Size(456, 200);
             dataGridView1.RowHeadersVisible = false;
+            dataGridView1.ForeColor = Color.Black;
             dataGridView1.DataSource = dataTable1;
             okCancelHelp1 = new OKCancelHelp();
             okCancelHelp1.Dock = DockStyle.Bottom;
