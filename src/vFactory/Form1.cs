@@ -338,10 +338,10 @@ namespace vFactory
                     continue;
                 Element.addElementToListIfNotADuplicate(ref alRead, e);
             }
-            foreach (Element e in alRead)
-                Solve.addTypeIndexMaskSingle(ref alPayload, Element.transferDataOnly(e), grid1.myConns, true, 0, true, true);
             if (alRead.Count == 0)
                 return;
+            foreach (Element e in alRead)
+                Solve.addTypeIndexMaskSingle(ref alPayload, Element.transferDataOnly(e), grid1.myConns, true, 0, true, true);
             byte[] reply = exchange(streamController, MessageCurrentType.status, (byte[])alPayload.ToArray(typeof(byte)));
             for (int i = 0; i < alRead.Count; i++)
             {
