@@ -180,14 +180,10 @@ namespace vFactory
         public bool resizeTool(Tool tool, int iWidth, int iHeight)
         {
             Tool.resizeTypes resizeType = Tool.getToolResizeType(tool.type);
-            if (resizeType == Tool.resizeTypes.none || resizeType == Tool.resizeTypes.height)
-                iWidth = tool.width;
-            if (resizeType == Tool.resizeTypes.none || resizeType == Tool.resizeTypes.width)
-                iHeight = tool.height;
-            else
-                iHeight = Math.Max(Tool.getHeightMin(tool.type), Math.Min(Tool.getHeightMax(tool.type), iHeight));
-            if (resizeType != Tool.resizeTypes.none && resizeType != Tool.resizeTypes.height)
-                iWidth = Math.Max(Tool.getWidthMin(tool.type), Math.Min(Tool.getWidthMax(tool.type), iWidth));
+            bool bWidth = resizeType == Tool.resizeTypes.width || resizeType == Tool.resizeTypes.both;
+            bool bHeight = resizeType == Tool.resizeTypes.height || resizeType == Tool.resizeTypes.both;
+            iWidth = bWidth ? Math.Max(Tool.getWidthMin(tool.type), Math.Min(Tool.getWidthMax(tool.type), iWidth)) : tool.width;
+            iHeight = bHeight ? Math.Max(Tool.getHeightMin(tool.type), Math.Min(Tool.getHeightMax(tool.type), iHeight)) : tool.height;
             if (!getCellsFree(tool.x, tool.y, iWidth, iHeight, tool))
                 return false;
             tool.width = iWidth;
