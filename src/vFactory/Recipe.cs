@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using Renrorio;
@@ -20,7 +19,6 @@ namespace vFactory
         private TextBox tbName;
         private ComboBox cbTags;
         private Button bnAddTag;
-        private DataTable dataTable1 = new DataTable();
         private DataGridView dataGridView1;
         private OKCancelHelp okCancelHelp1;
 
@@ -54,7 +52,6 @@ namespace vFactory
             dataGridView1.Size = new Size(456, 200);
             dataGridView1.RowHeadersVisible = false;
             dataGridView1.ForeColor = Color.Black;
-            dataGridView1.DataSource = dataTable1;
             okCancelHelp1 = new OKCancelHelp();
             okCancelHelp1.Dock = DockStyle.Bottom;
             okCancelHelp1.IncludeDeleteButton = false;
@@ -74,23 +71,23 @@ namespace vFactory
                     cbTags.Items.Add(kvp.Key);
             }
             tbName.Text = inputData.sName;
-            dataTable1.Columns.Add("Job");
+            dataGridView1.Columns.Add("Job", "Job");
             foreach (string sTag in inputData.alTags)
-                dataTable1.Columns.Add(sTag);
+                dataGridView1.Columns.Add(sTag, sTag);
             foreach (RecipeData.Job job in inputData.alJobs)
             {
                 ArrayList alRow = new ArrayList();
                 alRow.Add(job.sName);
                 alRow.AddRange(job.alValues);
-                dataTable1.Rows.Add(alRow.ToArray());
+                dataGridView1.Rows.Add(alRow.ToArray());
             }
             parentData.bFormOK = false;
         }
 
         private void bnAddTag_Click(object sender, EventArgs e)
         {
-            if (cbTags.SelectedItem != null && !dataTable1.Columns.Contains((string)cbTags.SelectedItem))
-                dataTable1.Columns.Add((string)cbTags.SelectedItem);
+            if (cbTags.SelectedItem != null && !dataGridView1.Columns.Contains((string)cbTags.SelectedItem))
+                dataGridView1.Columns.Add((string)cbTags.SelectedItem, (string)cbTags.SelectedItem);
         }
 
         /// <summary>
@@ -102,15 +99,18 @@ namespace vFactory
             string strError = "";
             if (tbName.Text == "")
                 strError += "Please fill in 'Name' field\n";
-            foreach (DataRow row in dataTable1.Rows)
+            foreach (DataGridViewRow row in dataGridView1.Rows)
             {
-                if (row[0].ToString() == "")
+                if (row.IsNewRow)
+                    continue;
+                string sJob = Convert.ToString(row.Cells[0].Value);
+                if (sJob == "")
                     strError += "Please name each job\n";
-                for (int i = 1; i < dataTable1.Columns.Count; i++)
+                for (int i = 1; i < dataGridView1.Columns.Count; i++)
                 {
                     tagPickerData tpd = new tagPickerData();
                     tpd.vtElement.allowedDataCategories = ValidTypes.dataCategories.immediate;
-                    switch (parentF1.grid1.myConns.GetConn(dataTable1.Columns[i].ColumnName).dataType)
+                    switch (parentF1.grid1.myConns.GetConn(dataGridView1.Columns[i].Name).dataType)
                     {
                         case dataTypes._bit: tpd.vtElement.allowBit = true; break;
                         case dataTypes._char: tpd.vtElement.allowChar = true; break;
@@ -119,9 +119,9 @@ namespace vFactory
                         case dataTypes._i32: tpd.vtElement.allowI32 = true; break;
                         case dataTypes._float: tpd.vtElement.allowFloat = true; break;
                     }
-                    ValidTypes.getAddressChangeValid(ref tpd, row[i].ToString(), parentF1.grid1.myConns, false, false);
+                    ValidTypes.getAddressChangeValid(ref tpd, Convert.ToString(row.Cells[i].Value), parentF1.grid1.myConns, false, false);
                     if (tpd.errorAddress != ValidTypes.myErrors.noError)
-                        strError += "'" + row[0] + "': " + dataTable1.Columns[i].ColumnName + ": " + tagPicker.getErrorMessageFromTagPickerData(tpd, false, false, true) + "\n";
+                        strError += "'" + sJob + "': " + dataGridView1.Columns[i].Name + ": " + tagPicker.getErrorMessageFromTagPickerData(tpd, false, false, true) + "\n";
                 }
             }
             if (strError != "")
@@ -131,15 +131,17 @@ namespace vFactory
             }
             parentData.sName = tbName.Text;
             parentData.alTags.Clear();
-            for (int i = 1; i < dataTable1.Columns.Count; i++)
-                parentData.alTags.Add(dataTable1.Columns[i].ColumnName);
+            for (int i = 1; i < dataGridView1.Columns.Count; i++)
+                parentData.alTags.Add(dataGridView1.Columns[i].Name);
             parentData.alJobs.Clear();
-            foreach (DataRow row in dataTable1.Rows)
+            foreach (DataGridViewRow row in dataGridView1.Rows)
             {
+                if (row.IsNewRow)
+                    continue;
                 RecipeData.Job job = new RecipeData.Job();
-                job.sName = row[0].ToString();
-                for (int i = 1; i < dataTable1.Columns.Count; i++)
-                    job.alValues.Add(row[i].ToString());
+                job.sName = Convert.ToString(row.Cells[0].Value);
+                for (int i = 1; i < dataGridView1.Columns.Count; i++)
+                    job.alValues.Add(Convert.ToString(row.Cells[i].Value));
                 parentData.alJobs.Add(job);
             }
             parentData.bFormOK = true;

@@ -15,10 +15,18 @@ namespace vFactory.Tests
                 Ui.field<ComboBox>(f, "cbTags").SelectedItem = sTag;
                 Ui.call(f, "bnAddTag_Click", null, EventArgs.Empty);
             }
-            DataTable table = Ui.field<DataTable>(f, "dataTable1");
-            table.Rows.Clear();
-            foreach (object[] job in jobs)
-                table.Rows.Add(job);
+            // Typed into the grid cell by cell, row i for job i, as a user types over or below the rows.
+            DataGridView grid = Ui.field<DataGridView>(f, "dataGridView1");
+            for (int iRow = 0; iRow < jobs.Length; iRow++)
+            {
+                for (int i = 0; i < jobs[iRow].Length; i++)
+                {
+                    grid.CurrentCell = grid.Rows[iRow].Cells[i];
+                    grid.BeginEdit(true);
+                    grid.EditingControl.Text = (string)jobs[iRow][i];
+                    grid.EndEdit();
+                }
+            }
         }
 
         [Fact]
@@ -55,7 +63,7 @@ namespace vFactory.Tests
                     recipe => { fill(recipe, "Speeds", new object[] { "Slow", "3", "11" }); Ui.ok(recipe); },
                     question => { question.DialogResult = DialogResult.Yes; });
                 Assert.Same(saved, Assert.Single(page.form1.alRecipeData));
-                Assert.Single(saved.alJobs);
+                Assert.Equal(2, saved.alJobs.Count);
                 Assert.Equal("3", ((RecipeData.Job)saved.alJobs[0]).alValues[0]);
             }
         }
