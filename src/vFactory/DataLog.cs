@@ -176,6 +176,8 @@ namespace vFactory
 
         void okCancelHelp1_clickOK()
         {
+            // A tag still being chosen in the grid counts too.
+            dataGridView1.EndEdit();
             // Only an empty name is rejected. A name of spaces passes.
             bool bNameOK = String.Compare(tbName.Text, "") != 0;
             // Both a name and a picked path are required. Otherwise the message lists each missing
@@ -239,6 +241,9 @@ namespace vFactory
                 {
                     object[] rowInfo = dataTable1.Rows[i].ItemArray;
                     object oAddress = rowInfo[0];
+                    // A row left blank in the grid names no tag.
+                    if (Convert.ToString(oAddress) == "")
+                        continue;
                     connection thisConn = parentF1.grid1.myConns.dict[(string)oAddress];
 
                     Element thisElement = new Element();

@@ -98,12 +98,19 @@ namespace vFactory.Tests
                     Ui.field<TextBox>(f, "tbName").Text = "Levels";
                     f.GetType().GetField("localFilePath", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                         .SetValue(f, new FileInfo(Path.Combine(folder(), "l.csv")));
+                    // Under Mono a click on the new row commits blank rows; a double-click then
+                    // opens the first row's list, and Level is chosen there.
+                    DataGridView grid = Ui.field<DataGridView>(f, "dataGridView1");
+                    Ui.clickCell(grid, 0, 0, 1);
+                    Ui.clickCell(grid, 0, 0, 2);
+                    ((ComboBox)grid.EditingControl).SelectedItem = "Level";
                     Ui.ok(f);
                 },
                 box => { sMessage = Ui.message(box); box.Close(); });
             Assert.Equal("Please fill in 'Name' field\nPlease select a 'Save Path'", sMessage);
             DataLogData data = (DataLogData)Assert.Single(form1.alDataLogs);
             Assert.Equal("Levels", data.sName);
+            Assert.Equal("Level", ((Element)Assert.Single(data.alElements)).sAddress);
             Assert.Equal(Units.TimeUnits.sec, data.sampleFrequencyType);
         }
     }

@@ -88,6 +88,25 @@ namespace vFactory.Tests
             return field<string>(f, "msgbox_text");
         }
 
+        /// <summary>
+        /// Clicks (twice for a double-click) in a grid cell through the grid's own mouse handling,
+        /// which under Mono commits rows and opens cell editors as a user's clicks do.
+        /// </summary>
+        public static void clickCell(DataGridView grid, int iRow, int iColumn, int iClicks)
+        {
+            System.Drawing.Rectangle rect = grid.GetCellDisplayRectangle(iColumn, iRow, false);
+            for (int i = 1; i <= iClicks; i++)
+            {
+                MouseEventArgs args = new MouseEventArgs(MouseButtons.Left, i, rect.X + rect.Width / 2, rect.Y + rect.Height / 2, 0);
+                call(grid, "OnMouseDown", args);
+                call(grid, "OnMouseUp", args);
+                call(grid, "OnMouseClick", args);
+                if (i == 2)
+                    call(grid, "OnMouseDoubleClick", args);
+                Application.DoEvents();
+            }
+        }
+
         public static void ok(Form f) { press(f, "panelOK"); }
 
         public static void cancel(Form f) { press(f, "panelCancel"); }
