@@ -8,14 +8,13 @@ namespace Renrorio
     /// <summary>
     /// The address browser of a tagPicker: lists the dictionary's tags that the field allows.
     /// Choosing one fills the picker data (its index when the caret stood right of the bracket);
-    /// Cancel changes nothing. The module address is only handed on.
+    /// Cancel changes nothing. The module address that the picker hands in is not used here.
     /// </summary>
     public class Addresses : Form
     {
         private tagPickerData myTPData;
         private dictionaryConnections dictParent;
         private bool bTextEditingRightFromBracket;
-        public IPAddress ipModule;
         public ListBox lbTags;
         private OKCancelHelp okCancelHelp1;
 
@@ -25,7 +24,6 @@ namespace Renrorio
             dictParent = dictInput;
             myTPData = inputTPD;
             this.bTextEditingRightFromBracket = bTextEditingRightFromBracket;
-            ipModule = ipModuleInput;
 
             lbTags = new ListBox();
             lbTags.Location = new Point(12, 48);

@@ -119,7 +119,7 @@ namespace Renrorio
         /// </summary>
         public static void getAddressChangeValid(ref tagPickerData inputTPD, string sText, dictionaryConnections inputDict, bool bOptional, bool bRemote)
         {
-            ValidTypes vt = inputTPD.vtElement;
+            ValidTypes vtField = inputTPD.vtElement;
             inputTPD.sAddress = sText;
             inputTPD.sIndex = "";
             inputTPD.bContainsBrackets = false;
@@ -163,12 +163,12 @@ namespace Renrorio
             if (getIsNumber(sAddress))
             {
                 inputTPD.dsAddress = dataSources.immediate;
-                if (!getIsDataCategoriesValid(dataSources.immediate, vt.allowedDataCategories))
+                if (!getIsDataCategoriesValid(dataSources.immediate, vtField.allowedDataCategories))
                     inputTPD.errorAddress = myErrors.type;
                 else if (inputTPD.bContainsBrackets)
                     inputTPD.errorAddress = myErrors.typeImmediateNotAllowedIndex;
                 else
-                    inputTPD.errorAddress = getImmediateType(vt, sAddress, ref inputTPD.dtAddress);
+                    inputTPD.errorAddress = getImmediateType(vtField, sAddress, ref inputTPD.dtAddress);
                 return;
             }
             if (sAddress.Length > 16)
@@ -181,36 +181,36 @@ namespace Renrorio
                 inputTPD.errorAddress = myErrors.containsReservedPrefix;
                 return;
             }
-            if (vt.allowedDataCategories == dataCategories.immediate)
+            if (vtField.allowedDataCategories == dataCategories.immediate)
             {
                 inputTPD.errorAddress = myErrors.shouldHaveBeenImmediate;
                 return;
             }
-            if (!connection.getIsValidTagOrNewTag(vt, sAddress, inputDict, ref inputTPD.errorAddress, ref inputTPD.dsAddress, ref inputTPD.dtAddress))
+            if (!connection.getIsValidTagOrNewTag(vtField, sAddress, inputDict, ref inputTPD.errorAddress, ref inputTPD.dsAddress, ref inputTPD.dtAddress))
                 return;
             if (!inputDict.dict.ContainsKey(sAddress))
                 return;
 
             connection conn = inputDict.GetConn(sAddress);
             inputTPD.dsAddress = conn.dataSource;
-            if (vt.allowedDataCategories == dataCategories.remoteWritable && !conn.bRemoteWritable)
+            if (vtField.allowedDataCategories == dataCategories.remoteWritable && !conn.bRemoteWritable)
                 inputTPD.errorAddress = myErrors.notDefinedAsRemoteWritable;
             else if (!conn.bIsArray)
             {
                 if (inputTPD.bContainsBrackets)
                     inputTPD.errorAddress = myErrors.typeNotArrayButIsBeingIndexed;
-                else if (vt.arraySetting == arrayOptions.Required)
+                else if (vtField.arraySetting == arrayOptions.Required)
                     inputTPD.errorAddress = myErrors.isntArray;
             }
-            else if (vt.arraySetting == arrayOptions.notAllowed && !(inputTPD.bContainsBrackets && !inputTPD.bWholeArray))
+            else if (vtField.arraySetting == arrayOptions.notAllowed && !(inputTPD.bContainsBrackets && !inputTPD.bWholeArray))
                 inputTPD.errorAddress = myErrors.array;
-            else if (vt.arraySetting == arrayOptions.Required && conn.iArraySize < vt.iRequiredArraySize)
+            else if (vtField.arraySetting == arrayOptions.Required && conn.iArraySize < vtField.iRequiredArraySize)
                 inputTPD.errorAddress = myErrors.arraySizeTooSmall;
             else if (inputTPD.bContainsBrackets && !inputTPD.bWholeArray)
                 inputTPD.errorIndex = getIndexValid(ref inputTPD, conn, inputDict);
         }
 
-        private static myErrors getIndexValid(ref tagPickerData inputTPD, connection connArray, dictionaryConnections inputDict)
+        private static myErrors getIndexValid(ref tagPickerData inputTPD, connection inputConnArray, dictionaryConnections inputDict)
         {
             string sIndex = inputTPD.sIndex;
             if (getIsNumber(sIndex))
@@ -220,7 +220,7 @@ namespace Renrorio
                 long lIndex = 0;
                 if (!getIntegerValue(sIndex, ref lIndex) || lIndex < 0 || lIndex > ushort.MaxValue)
                     return myErrors.immediateOfWrongSize;
-                if (lIndex >= connArray.iArraySize)
+                if (lIndex >= inputConnArray.iArraySize)
                     return myErrors.indexGreaterThanSizeOfArray;
                 return myErrors.noError;
             }
@@ -249,7 +249,10 @@ namespace Renrorio
             return sInput.Length > 0 && (char.IsDigit(sInput[0]) || sInput[0] == '-' || sInput[0] == '.' || sInput[0] == '+');
         }
 
-        private static bool getIntegerValue(string sInput, ref long lValue)
+        /// <summary>
+        /// Reads a whole number, hexadecimal after "0x".
+        /// </summary>
+        public static bool getIntegerValue(string sInput, ref long lValue)
         {
             if (sInput.StartsWith("0x"))
                 return long.TryParse(sInput.Substring(2), NumberStyles.HexNumber, CultureInfo.InvariantCulture, out lValue);
@@ -260,31 +263,35 @@ namespace Renrorio
         /// An immediate takes the data type that the field allows and must lie in that type's
         /// range; with several types allowed, the first one in which it fits.
         /// </summary>
-        private static myErrors getImmediateType(ValidTypes vt, string sInput, ref dataTypes dtOut)
+        private static myErrors getImmediateType(ValidTypes vtInput, string sInput, ref dataTypes dtOut)
         {
-            dataTypes[] types = { dataTypes._bit, dataTypes._char, dataTypes._ui16, dataTypes._i16, dataTypes._i32, dataTypes._float };
-            bool[] allowed = { vt.allowBit, vt.allowChar, vt.allowUI16, vt.allowI16, vt.allowI32, vt.allowFloat };
-            long[] min = { 0, 0, 0, short.MinValue, int.MinValue };
-            long[] max = { 1, 255, ushort.MaxValue, short.MaxValue, int.MaxValue };
+            dataTypes[] arrTypes = { dataTypes._bit, dataTypes._char, dataTypes._ui16, dataTypes._i16, dataTypes._i32, dataTypes._float };
+            bool[] arrAllowed = { vtInput.allowBit, vtInput.allowChar, vtInput.allowUI16, vtInput.allowI16, vtInput.allowI32, vtInput.allowFloat };
+            long[] arrMin = { 0, 0, 0, short.MinValue, int.MinValue };
+            long[] arrMax = { 1, 255, ushort.MaxValue, short.MaxValue, int.MaxValue };
             bool bAnyAllowed = false;
             long lValue = 0;
             bool bInteger = getIntegerValue(sInput, ref lValue);
-            for (int i = 0; i < types.Length; i++)
+            for (int i = 0; i < arrTypes.Length; i++)
             {
-                if (!allowed[i])
+                if (!arrAllowed[i])
                     continue;
                 bAnyAllowed = true;
                 float fValue;
-                bool bFits = types[i] == dataTypes._float
-                    ? !sInput.StartsWith("0x") && float.TryParse(sInput, NumberStyles.Float, CultureInfo.CurrentCulture, out fValue)
-                    : bInteger && lValue >= min[i] && lValue <= max[i];
+                bool bFits;
+                if (arrTypes[i] == dataTypes._float)
+                    bFits = !sInput.StartsWith("0x") && float.TryParse(sInput, NumberStyles.Float, CultureInfo.CurrentCulture, out fValue);
+                else
+                    bFits = bInteger && lValue >= arrMin[i] && lValue <= arrMax[i];
                 if (bFits)
                 {
-                    dtOut = types[i];
+                    dtOut = arrTypes[i];
                     return myErrors.noError;
                 }
             }
-            return bAnyAllowed ? myErrors.immediateOfWrongSize : myErrors.immediateDependsOnFieldNotYetSetOrInError;
+            if (bAnyAllowed)
+                return myErrors.immediateOfWrongSize;
+            return myErrors.immediateDependsOnFieldNotYetSetOrInError;
         }
     }
 }

@@ -30,10 +30,10 @@ namespace vFactory
 
         public static void addGraphics(Tool inputTool, Graphics inputGraphics, int xOffset, int yOffset)
         {
-            System.Drawing.Drawing2D.GraphicsPath path = Form1.getRoundedRectangle(xOffset + 2, yOffset + 2, 4,
+            System.Drawing.Drawing2D.GraphicsPath pathButton = Form1.getRoundedRectangle(xOffset + 2, yOffset + 2, 4,
                 inputTool.width * Grid.iGridSpacing - 4, inputTool.height * Grid.iGridSpacing - 4);
-            inputGraphics.FillPath(new SolidBrush(Color.FromArgb(210, 210, 210)), path);
-            inputGraphics.DrawPath(new Pen(Color.FromArgb(150, 150, 150)), path);
+            inputGraphics.FillPath(new SolidBrush(Color.FromArgb(210, 210, 210)), pathButton);
+            inputGraphics.DrawPath(new Pen(Color.FromArgb(150, 150, 150)), pathButton);
             DrawingMain.addText(inputGraphics, ((DataButton)inputTool.data).sLabel, DrawingMain.Alignment.center,
                 xOffset, yOffset - 3, inputTool.width, DrawingMain.textColor.black);
         }

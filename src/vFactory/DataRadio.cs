@@ -47,13 +47,13 @@ namespace vFactory
             inputGraphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
             for (int i = 0; i < myData.alLabels.Count; i++)
             {
-                int y = yOffset + i * Grid.iGridSpacing;
-                inputGraphics.FillEllipse(Brushes.White, xOffset + 4, y + 4, 12, 12);
-                inputGraphics.DrawEllipse(Pens.Gray, xOffset + 4, y + 4, 12, 12);
+                int iY = yOffset + i * Grid.iGridSpacing;
+                inputGraphics.FillEllipse(Brushes.White, xOffset + 4, iY + 4, 12, 12);
+                inputGraphics.DrawEllipse(Pens.Gray, xOffset + 4, iY + 4, 12, 12);
                 if (i == iChosen)
-                    inputGraphics.FillEllipse(Brushes.Black, xOffset + 7, y + 7, 6, 6);
+                    inputGraphics.FillEllipse(Brushes.Black, xOffset + 7, iY + 7, 6, 6);
                 DrawingMain.addText(inputGraphics, (string)myData.alLabels[i], DrawingMain.Alignment.left,
-                    xOffset + Grid.iGridSpacing, y - 3, inputTool.width - 1, DrawingMain.textColor.black);
+                    xOffset + Grid.iGridSpacing, iY - 3, inputTool.width - 1, DrawingMain.textColor.black);
             }
         }
     }

@@ -31,30 +31,35 @@ namespace vFactory
             DataSlider myData = (DataSlider)inputTool.data;
             float fMin = Form1.immediateToFloat(myData.eMin);
             float fMax = Form1.immediateToFloat(myData.eMax);
-            float fRatio = (float)(iX - Grid.iGridSpacing / 2) / (inputTool.width * Grid.iGridSpacing - Grid.iGridSpacing);
-            if (fRatio < 0) fRatio = 0;
-            if (fRatio > 1) fRatio = 1;
+            float fRatio = getRatioWithinTrack((float)(iX - Grid.iGridSpacing / 2) / (inputTool.width * Grid.iGridSpacing - Grid.iGridSpacing));
             return fMin + fRatio * (fMax - fMin);
+        }
+
+        private static float getRatioWithinTrack(float fRatio)
+        {
+            if (fRatio < 0) return 0;
+            if (fRatio > 1) return 1;
+            return fRatio;
         }
 
         public static void addGraphics(Tool inputTool, Graphics inputGraphics, int xOffset, int yOffset)
         {
             DataSlider myData = (DataSlider)inputTool.data;
-            int s = Grid.iGridSpacing;
-            int iTrack = inputTool.width * s - s;
-            inputGraphics.FillRectangle(Brushes.Gray, xOffset + s / 2, yOffset + s / 2 - 2, iTrack, 4);
+            int iSpacing = Grid.iGridSpacing;
+            int iTrack = inputTool.width * iSpacing - iSpacing;
+            inputGraphics.FillRectangle(Brushes.Gray, xOffset + iSpacing / 2, yOffset + iSpacing / 2 - 2, iTrack, 4);
             float fRatio = 0.5f;
             float fValue;
             if (Form1.objectToFloat(myData.eValue.dtAddress, myData.eValue.val, out fValue))
             {
                 float fMin = Form1.immediateToFloat(myData.eMin);
                 float fMax = Form1.immediateToFloat(myData.eMax);
-                fRatio = fMax > fMin ? (fValue - fMin) / (fMax - fMin) : 0;
-                if (fRatio < 0) fRatio = 0;
-                if (fRatio > 1) fRatio = 1;
+                fRatio = 0;
+                if (fMax > fMin)
+                    fRatio = getRatioWithinTrack((fValue - fMin) / (fMax - fMin));
             }
-            int xKnob = xOffset + s / 2 + (int)(fRatio * iTrack);
-            inputGraphics.FillRectangle(Brushes.DimGray, xKnob - 4, yOffset + 3, 8, s - 6);
+            int iXKnob = xOffset + iSpacing / 2 + (int)(fRatio * iTrack);
+            inputGraphics.FillRectangle(Brushes.DimGray, iXKnob - 4, yOffset + 3, 8, iSpacing - 6);
         }
     }
 }

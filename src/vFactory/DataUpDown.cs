@@ -32,7 +32,10 @@ namespace vFactory
             float fValue;
             Form1.objectToFloat(inputData.eKey.dtAddress, inputData.eKey.val, out fValue);
             float fInc = Form1.immediateToFloat(inputData.eInc);
-            fValue = bUp ? fValue + fInc : fValue - fInc;
+            if (bUp)
+                fValue += fInc;
+            else
+                fValue -= fInc;
             float fMin = Form1.immediateToFloat(inputData.eMin);
             float fMax = Form1.immediateToFloat(inputData.eMax);
             if (fValue > fMax) fValue = fMax;
@@ -43,15 +46,17 @@ namespace vFactory
         public static void addGraphics(Tool inputTool, Graphics inputGraphics, int xOffset, int yOffset)
         {
             DataUpDown myData = (DataUpDown)inputTool.data;
-            int s = Grid.iGridSpacing;
-            inputGraphics.FillRectangle(new SolidBrush(Color.FromArgb(235, 235, 235)), xOffset + 2, yOffset + 2, inputTool.width * s - 4, s - 4);
+            int iSpacing = Grid.iGridSpacing;
+            inputGraphics.FillRectangle(new SolidBrush(Color.FromArgb(235, 235, 235)), xOffset + 2, yOffset + 2, inputTool.width * iSpacing - 4, iSpacing - 4);
             float fValue;
-            string sText = Form1.objectToFloat(myData.eKey.dtAddress, myData.eKey.val, out fValue) ? myData.eKey.val.ToString() : "0";
+            string sText = "0";
+            if (Form1.objectToFloat(myData.eKey.dtAddress, myData.eKey.val, out fValue))
+                sText = myData.eKey.val.ToString();
             DrawingMain.addText(inputGraphics, sText, DrawingMain.Alignment.right, xOffset, yOffset - 3, inputTool.width - 2, DrawingMain.textColor.blue);
-            int xDown = xOffset + (inputTool.width - 2) * s;
-            int xUp = xOffset + (inputTool.width - 1) * s;
-            inputGraphics.FillPolygon(Brushes.DimGray, new Point[] { new Point(xDown + 4, yOffset + 6), new Point(xDown + s - 4, yOffset + 6), new Point(xDown + s / 2, yOffset + s - 5) });
-            inputGraphics.FillPolygon(Brushes.DimGray, new Point[] { new Point(xUp + 4, yOffset + s - 6), new Point(xUp + s - 4, yOffset + s - 6), new Point(xUp + s / 2, yOffset + 5) });
+            int iXDown = xOffset + (inputTool.width - 2) * iSpacing;
+            int iXUp = xOffset + (inputTool.width - 1) * iSpacing;
+            inputGraphics.FillPolygon(Brushes.DimGray, new Point[] { new Point(iXDown + 4, yOffset + 6), new Point(iXDown + iSpacing - 4, yOffset + 6), new Point(iXDown + iSpacing / 2, yOffset + iSpacing - 5) });
+            inputGraphics.FillPolygon(Brushes.DimGray, new Point[] { new Point(iXUp + 4, yOffset + iSpacing - 6), new Point(iXUp + iSpacing - 4, yOffset + iSpacing - 6), new Point(iXUp + iSpacing / 2, yOffset + 5) });
         }
     }
 }

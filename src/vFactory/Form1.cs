@@ -34,8 +34,8 @@ namespace vFactory
         /// The controller module's network address and port, from the ModuleAddress and ModulePort
         /// settings of vFactory.exe.config.
         /// </summary>
-        public string sModuleAddress = ConfigurationManager.AppSettings["ModuleAddress"] ?? "169.254.1.2";
-        public int iModulePort = int.Parse(ConfigurationManager.AppSettings["ModulePort"] ?? "5020");
+        public string sModuleAddress = "169.254.1.2";
+        public int iModulePort = 5020;
 
         private Stream streamController;
         private ArrayList alToolButtons = new ArrayList();
@@ -45,6 +45,10 @@ namespace vFactory
 
         public Form1()
         {
+            if (ConfigurationManager.AppSettings["ModuleAddress"] != null)
+                sModuleAddress = ConfigurationManager.AppSettings["ModuleAddress"];
+            if (ConfigurationManager.AppSettings["ModulePort"] != null)
+                iModulePort = int.Parse(ConfigurationManager.AppSettings["ModulePort"]);
             Text = "vFactory";
             ClientSize = new Size(760, 640);
             StartPosition = FormStartPosition.CenterScreen;
@@ -59,20 +63,19 @@ namespace vFactory
             mainToolbar1 = new MainToolbar();
             mainToolbar1.Dock = DockStyle.Top;
             mainToolbar1.Height = 100;
-            ButtonToolbar.ButtonType[] types = {
+            ButtonToolbar.ButtonType[] arrTypes = {
                 ButtonToolbar.ButtonType.LineGraph, ButtonToolbar.ButtonType.BarGraph, ButtonToolbar.ButtonType.MeterGraph,
                 ButtonToolbar.ButtonType.Light, ButtonToolbar.ButtonType.DisplayNumber, ButtonToolbar.ButtonType.Progress,
                 ButtonToolbar.ButtonType.Button, ButtonToolbar.ButtonType.Radio, ButtonToolbar.ButtonType.UpDown, ButtonToolbar.ButtonType.Slider };
-            foreach (ButtonToolbar.ButtonType type in types)
+            foreach (ButtonToolbar.ButtonType thisType in arrTypes)
             {
-                ButtonToolbar bn = new ButtonToolbar();
-                bn.TheButtonType = type;
-                bn.isCheckBoxType = true;
-                bn.Font = new Font("Tahoma", 7f);
-                bn.toolTip1.SetToolTip(bn, type.ToString());
-                bn.myClick += new myClickDelegate(toolButton_myClick);
-                alToolButtons.Add(bn);
-                mainToolbar1.Controls.Add(bn);
+                ButtonToolbar bnTool = new ButtonToolbar();
+                bnTool.TheButtonType = thisType;
+                bnTool.Font = new Font("Tahoma", 7f);
+                bnTool.toolTip1.SetToolTip(bnTool, thisType.ToString());
+                bnTool.myClick += new myClickDelegate(toolButton_myClick);
+                alToolButtons.Add(bnTool);
+                mainToolbar1.Controls.Add(bnTool);
             }
             mainToolbar1.Resize += new EventHandler(mainToolbar1_Resize);
 
@@ -112,15 +115,15 @@ namespace vFactory
         private void layoutToolButtons()
         {
             mainToolbar1.setIXOffset();
-            int x = Math.Max(0, mainToolbar1.iXOffset) + 2;
+            int iX = Math.Max(0, mainToolbar1.iXOffset) + 2;
             for (int i = 0; i < 3; i++)
-                ((ButtonToolbar)alToolButtons[i]).Bounds = new Rectangle(x + 4 + i * 68, 10, 64, 64);
-            x += 210;
+                ((ButtonToolbar)alToolButtons[i]).Bounds = new Rectangle(iX + 4 + i * 68, 10, 64, 64);
+            iX += 210;
             for (int i = 0; i < 3; i++)
-                ((ButtonToolbar)alToolButtons[3 + i]).Bounds = new Rectangle(x + 4, 10 + i * 22, 90, 20);
-            x += 100;
+                ((ButtonToolbar)alToolButtons[3 + i]).Bounds = new Rectangle(iX + 4, 10 + i * 22, 90, 20);
+            iX += 100;
             for (int i = 0; i < 4; i++)
-                ((ButtonToolbar)alToolButtons[6 + i]).Bounds = new Rectangle(x + 4 + (i % 2) * 80, 10 + (i / 2) * 34, 78, 32);
+                ((ButtonToolbar)alToolButtons[6 + i]).Bounds = new Rectangle(iX + 4 + (i % 2) * 80, 10 + (i / 2) * 34, 78, 32);
         }
 
         /// <summary>
@@ -129,10 +132,10 @@ namespace vFactory
         private void toolButton_myClick(ButtonToolbar sender)
         {
             bool bCheck = !sender.bChecked;
-            foreach (ButtonToolbar bn in alToolButtons)
+            foreach (ButtonToolbar bnTool in alToolButtons)
             {
-                bn.bChecked = bn == sender && bCheck;
-                bn.Refresh();
+                bnTool.bChecked = bnTool == sender && bCheck;
+                bnTool.Refresh();
             }
             grid1.bToolChosen = bCheck;
             grid1.typeToPlace = sender.TheButtonType;
@@ -209,7 +212,7 @@ namespace vFactory
         /// </summary>
         public bool connectController(string sCom)
         {
-            Stream stream = null;
+            Stream streamOpened = null;
             try
             {
                 if (sCom == sModuleAddress)
@@ -217,30 +220,29 @@ namespace vFactory
                     TcpClient client = new TcpClient();
                     if (!client.ConnectAsync(sModuleAddress, iModulePort).Wait(3000))
                         throw new IOException("no answer");
-                    stream = client.GetStream();
+                    streamOpened = client.GetStream();
                 }
                 else
                 {
                     SerialPort port = new SerialPort(sCom, 115200);
-                    port.ReadTimeout = 3000;
                     port.Open();
-                    stream = port.BaseStream;
+                    streamOpened = port.BaseStream;
                 }
-                stream.ReadTimeout = 3000;
-                byte[] reply = exchange(stream, MessageCurrentType.readTagnames, new byte[0]);
+                streamOpened.ReadTimeout = 3000;
+                byte[] arrReply = exchange(streamOpened, MessageCurrentType.readTagnames, new byte[0]);
                 dictionaryConnections dictRead = new dictionaryConnections();
-                for (int i = 0; i + 37 <= reply.Length; i += 37)
+                for (int i = 0; i + 37 <= arrReply.Length; i += 37)
                 {
-                    byte[] record = new byte[37];
-                    Array.Copy(reply, i, record, 0, 37);
+                    byte[] arrRecord = new byte[37];
+                    Array.Copy(arrReply, i, arrRecord, 0, 37);
                     string sName = "";
-                    connection conn = connection.convertT_TypeToConnection(record, ref sName, true);
+                    connection conn = connection.convertT_TypeToConnection(arrRecord, ref sName, true);
                     dictRead.dict[sName] = conn;
                 }
                 stopRunning();
                 if (streamController != null)
                     streamController.Close();
-                streamController = stream;
+                streamController = streamOpened;
                 grid1.myConns.dict.Clear();
                 foreach (KeyValuePair<string, connection> kvp in dictRead.dict)
                     grid1.myConns.dict.Add(kvp.Key, kvp.Value);
@@ -250,9 +252,12 @@ namespace vFactory
             }
             catch (Exception ex)
             {
-                if (stream != null)
-                    stream.Close();
-                MessageBox.Show("Could not connect to " + sCom + ": " + (ex.InnerException ?? ex).Message);
+                if (streamOpened != null)
+                    streamOpened.Close();
+                Exception exShown = ex;
+                if (ex.InnerException != null)
+                    exShown = ex.InnerException;
+                MessageBox.Show("Could not connect to " + sCom + ": " + exShown.Message);
                 return false;
             }
         }
@@ -261,33 +266,32 @@ namespace vFactory
         /// Sends one frame (type byte, two-byte length upper byte first, payload) and returns the
         /// payload of the controller's reply of the same type.
         /// </summary>
-        private byte[] exchange(Stream stream, MessageCurrentType type, byte[] payload)
+        private byte[] exchange(Stream inputStream, MessageCurrentType inputType, byte[] arrPayload)
         {
-            myMessages.myCurrentType = type;
-            myMessages.TimeSinceFrameSent = DateTime.Now;
-            byte[] frame = new byte[3 + payload.Length];
-            frame[0] = (byte)type;
-            seperateUI16IntoTwoBytes((ushort)payload.Length, ref frame[1], ref frame[2]);
-            payload.CopyTo(frame, 3);
-            stream.Write(frame, 0, frame.Length);
-            byte[] head = readBytes(stream, 3);
-            if (head[0] != (byte)myMessages.myCurrentType)
+            myMessages.myCurrentType = inputType;
+            byte[] arrFrame = new byte[3 + arrPayload.Length];
+            arrFrame[0] = (byte)inputType;
+            seperateUI16IntoTwoBytes((ushort)arrPayload.Length, ref arrFrame[1], ref arrFrame[2]);
+            arrPayload.CopyTo(arrFrame, 3);
+            inputStream.Write(arrFrame, 0, arrFrame.Length);
+            byte[] arrHead = readBytes(inputStream, 3);
+            if (arrHead[0] != (byte)myMessages.myCurrentType)
                 throw new IOException("unexpected reply");
-            return readBytes(stream, head[1] * 256 + head[2]);
+            return readBytes(inputStream, arrHead[1] * 256 + arrHead[2]);
         }
 
-        private static byte[] readBytes(Stream stream, int iCount)
+        private static byte[] readBytes(Stream inputStream, int iCount)
         {
-            byte[] buffer = new byte[iCount];
+            byte[] arrBuffer = new byte[iCount];
             int iRead = 0;
             while (iRead < iCount)
             {
-                int n = stream.Read(buffer, iRead, iCount - iRead);
-                if (n <= 0)
+                int iReadNow = inputStream.Read(arrBuffer, iRead, iCount - iRead);
+                if (iReadNow <= 0)
                     throw new IOException("the controller closed the link");
-                iRead += n;
+                iRead += iReadNow;
             }
-            return buffer;
+            return arrBuffer;
         }
 
         /// <summary>
@@ -295,27 +299,27 @@ namespace vFactory
         /// </summary>
         public static ArrayList getToolElements(Tool inputTool)
         {
-            ArrayList al = new ArrayList();
+            ArrayList alElements = new ArrayList();
             switch (inputTool.type)
             {
-                case ButtonToolbar.ButtonType.Light: al.Add(((DataLight)inputTool.data).eKeyLight); break;
-                case ButtonToolbar.ButtonType.DisplayNumber: al.Add(((DataDisplayNumber)inputTool.data).eKeyNumber); break;
-                case ButtonToolbar.ButtonType.MeterGraph: al.Add(((DataMeter)inputTool.data).eKeyMeter); break;
-                case ButtonToolbar.ButtonType.Progress: al.Add(((DataProgress)inputTool.data).eKeyProgress); break;
-                case ButtonToolbar.ButtonType.Button: al.Add(((DataButton)inputTool.data).eButton); break;
-                case ButtonToolbar.ButtonType.Radio: al.Add(((DataRadio)inputTool.data).eRadio); break;
-                case ButtonToolbar.ButtonType.UpDown: al.Add(((DataUpDown)inputTool.data).eKey); break;
-                case ButtonToolbar.ButtonType.Slider: al.Add(((DataSlider)inputTool.data).eValue); break;
+                case ButtonToolbar.ButtonType.Light: alElements.Add(((DataLight)inputTool.data).eKeyLight); break;
+                case ButtonToolbar.ButtonType.DisplayNumber: alElements.Add(((DataDisplayNumber)inputTool.data).eKeyNumber); break;
+                case ButtonToolbar.ButtonType.MeterGraph: alElements.Add(((DataMeter)inputTool.data).eKeyMeter); break;
+                case ButtonToolbar.ButtonType.Progress: alElements.Add(((DataProgress)inputTool.data).eKeyProgress); break;
+                case ButtonToolbar.ButtonType.Button: alElements.Add(((DataButton)inputTool.data).eButton); break;
+                case ButtonToolbar.ButtonType.Radio: alElements.Add(((DataRadio)inputTool.data).eRadio); break;
+                case ButtonToolbar.ButtonType.UpDown: alElements.Add(((DataUpDown)inputTool.data).eKey); break;
+                case ButtonToolbar.ButtonType.Slider: alElements.Add(((DataSlider)inputTool.data).eValue); break;
                 case ButtonToolbar.ButtonType.LineGraph:
-                    DataLineGraph dlg = (DataLineGraph)inputTool.data;
-                    al.AddRange(new Element[] { dlg.eKey1, dlg.eKey2, dlg.eKey3, dlg.eKey4, dlg.eKey5, dlg.eKey6 });
+                    DataLineGraph dataLineGraph = (DataLineGraph)inputTool.data;
+                    alElements.AddRange(new Element[] { dataLineGraph.eKey1, dataLineGraph.eKey2, dataLineGraph.eKey3, dataLineGraph.eKey4, dataLineGraph.eKey5, dataLineGraph.eKey6 });
                     break;
                 case ButtonToolbar.ButtonType.BarGraph:
-                    DataBarGraph dbg = (DataBarGraph)inputTool.data;
-                    al.AddRange(new Element[] { dbg.eKey1, dbg.eKey2, dbg.eKey3, dbg.eKey4, dbg.eKey5, dbg.eKey6 });
+                    DataBarGraph dataBarGraph = (DataBarGraph)inputTool.data;
+                    alElements.AddRange(new Element[] { dataBarGraph.eKey1, dataBarGraph.eKey2, dataBarGraph.eKey3, dataBarGraph.eKey4, dataBarGraph.eKey5, dataBarGraph.eKey6 });
                     break;
             }
-            return al;
+            return alElements;
         }
 
         /// <summary>
@@ -332,25 +336,25 @@ namespace vFactory
             ArrayList alRead = new ArrayList();
             ArrayList alPayload = new ArrayList();
             alPayload.Add((byte)0);
-            foreach (Element e in alElements)
+            foreach (Element thisElement in alElements)
             {
-                if (!grid1.myConns.dict.ContainsKey(e.sAddress))
+                if (!grid1.myConns.dict.ContainsKey(thisElement.sAddress))
                     continue;
-                Element.addElementToListIfNotADuplicate(ref alRead, e);
+                Element.addElementToListIfNotADuplicate(ref alRead, thisElement);
             }
             if (alRead.Count == 0)
                 return;
-            foreach (Element e in alRead)
-                Solve.addTypeIndexMaskSingle(ref alPayload, Element.transferDataOnly(e), grid1.myConns, true, 0, true, true);
-            byte[] reply = exchange(streamController, MessageCurrentType.status, (byte[])alPayload.ToArray(typeof(byte)));
+            foreach (Element thisElement in alRead)
+                Solve.addTypeIndexMaskSingle(ref alPayload, Element.transferDataOnly(thisElement), grid1.myConns, true, 0, true, true);
+            byte[] arrReply = exchange(streamController, MessageCurrentType.status, (byte[])alPayload.ToArray(typeof(byte)));
             for (int i = 0; i < alRead.Count; i++)
             {
                 Element eRead = (Element)alRead[i];
-                object val = bytesToValue(grid1.myConns.GetConn(eRead.sAddress).dataType, reply, i * 4);
-                foreach (Element e in alElements)
+                object oValue = bytesToValue(grid1.myConns.GetConn(eRead.sAddress).dataType, arrReply, i * 4);
+                foreach (Element thisElement in alElements)
                 {
-                    if (e.sAddress == eRead.sAddress && e.sIndex == eRead.sIndex)
-                        e.val = val;
+                    if (thisElement.sAddress == eRead.sAddress && thisElement.sIndex == eRead.sIndex)
+                        thisElement.val = oValue;
                 }
             }
         }
@@ -367,17 +371,17 @@ namespace vFactory
                 ArrayList alPayload = new ArrayList();
                 alPayload.Add((byte)1);
                 Solve.addTypeIndexMaskSingle(ref alPayload, Element.transferDataOnly(inputElement), grid1.myConns, true, 0, true, true);
-                byte[] value = new byte[4];
+                byte[] arrValue = new byte[4];
                 switch (grid1.myConns.GetConn(inputElement.sAddress).dataType)
                 {
                     case dataTypes._bit:
-                    case dataTypes._char: value[3] = (byte)inputElement.val; break;
-                    case dataTypes._ui16: seperateUI16IntoTwoBytes((ushort)inputElement.val, ref value[2], ref value[3]); break;
-                    case dataTypes._i16: seperateI16IntoTwoBytes((short)inputElement.val, ref value[2], ref value[3]); break;
-                    case dataTypes._i32: seperateI32IntoFourBytes((int)inputElement.val, ref value[0], ref value[1], ref value[2], ref value[3]); break;
-                    case dataTypes._float: seperateFloatIntoFourBytes((float)inputElement.val, ref value[0], ref value[1], ref value[2], ref value[3]); break;
+                    case dataTypes._char: arrValue[3] = (byte)inputElement.val; break;
+                    case dataTypes._ui16: seperateUI16IntoTwoBytes((ushort)inputElement.val, ref arrValue[2], ref arrValue[3]); break;
+                    case dataTypes._i16: seperateI16IntoTwoBytes((short)inputElement.val, ref arrValue[2], ref arrValue[3]); break;
+                    case dataTypes._i32: seperateI32IntoFourBytes((int)inputElement.val, ref arrValue[0], ref arrValue[1], ref arrValue[2], ref arrValue[3]); break;
+                    case dataTypes._float: seperateFloatIntoFourBytes((float)inputElement.val, ref arrValue[0], ref arrValue[1], ref arrValue[2], ref arrValue[3]); break;
                 }
-                alPayload.AddRange(value);
+                alPayload.AddRange(arrValue);
                 exchange(streamController, MessageCurrentType.status, (byte[])alPayload.ToArray(typeof(byte)));
                 if (grid1.bRunning)
                     readValues();
@@ -397,26 +401,26 @@ namespace vFactory
         {
             for (int i = 0; i < inputRecipe.alTags.Count; i++)
             {
-                Element e = new Element();
-                e.sAddress = (string)inputRecipe.alTags[i];
-                e.dtAddress = grid1.myConns.GetConn(e.sAddress).dataType;
-                e.val = valueToObject(e.dtAddress, float.Parse((string)inputJob.alValues[i]));
-                writeValue(e);
+                Element thisElement = new Element();
+                thisElement.sAddress = (string)inputRecipe.alTags[i];
+                thisElement.dtAddress = grid1.myConns.GetConn(thisElement.sAddress).dataType;
+                thisElement.val = valueToObject(thisElement.dtAddress, float.Parse((string)inputJob.alValues[i]));
+                writeValue(thisElement);
             }
             inputRecipe.sJob = inputJob.sName;
             grid1.Refresh();
         }
 
-        private static object bytesToValue(dataTypes inputType, byte[] data, int i)
+        private static object bytesToValue(dataTypes inputType, byte[] arrData, int i)
         {
             switch (inputType)
             {
                 case dataTypes._bit:
-                case dataTypes._char: return data[i + 3];
-                case dataTypes._ui16: return (ushort)(data[i + 2] << 8 | data[i + 3]);
-                case dataTypes._i16: return (short)(data[i + 2] << 8 | data[i + 3]);
-                case dataTypes._i32: return data[i] << 24 | data[i + 1] << 16 | data[i + 2] << 8 | data[i + 3];
-                default: return BitConverter.ToSingle(new byte[] { data[i + 3], data[i + 2], data[i + 1], data[i] }, 0);
+                case dataTypes._char: return arrData[i + 3];
+                case dataTypes._ui16: return (ushort)(arrData[i + 2] << 8 | arrData[i + 3]);
+                case dataTypes._i16: return (short)(arrData[i + 2] << 8 | arrData[i + 3]);
+                case dataTypes._i32: return arrData[i] << 24 | arrData[i + 1] << 16 | arrData[i + 2] << 8 | arrData[i + 3];
+                default: return BitConverter.ToSingle(new byte[] { arrData[i + 3], arrData[i + 2], arrData[i + 1], arrData[i] }, 0);
             }
         }
 
@@ -484,7 +488,7 @@ namespace vFactory
         /// <summary>
         /// Appends a row to each log whose sample period has passed.
         /// </summary>
-        public void writeLogs(int iElapsedMs, DateTime now)
+        public void writeLogs(int iElapsedMs, DateTime inputTime)
         {
             foreach (DataLogData log in alDataLogs)
             {
@@ -493,7 +497,7 @@ namespace vFactory
                 if (iElapsedMs == 0 || log.iTimeIncSinceRun < dPeriodMs)
                     continue;
                 log.iTimeIncSinceRun = 0;
-                writeLogRow(log, now);
+                writeLogRow(log, inputTime);
             }
         }
 
@@ -501,51 +505,55 @@ namespace vFactory
         /// The log's file for the time given: its own name, or with bUseMultipleFiles one a period
         /// of iNewFileFrequency days, weeks or months, named with the date the period starts.
         /// </summary>
-        public static string getLogFilePath(DataLogData log, DateTime now)
+        public static string getLogFilePath(DataLogData inputLog, DateTime inputTime)
         {
-            string sPath = log.filePath.FullName;
-            if (!log.bUseMultipleFiles)
+            string sPath = inputLog.filePath.FullName;
+            if (!inputLog.bUseMultipleFiles)
                 return sPath;
-            int n = Math.Max(1, log.iNewFileFrequency);
-            DateTime start;
-            if (log.fileFrequencyType == Units.TimeUnits.month)
+            DateTime timeStart;
+            if (inputLog.fileFrequencyType == Units.TimeUnits.month)
             {
-                int iMonths = now.Year * 12 + now.Month - 1;
-                iMonths -= iMonths % n;
-                start = new DateTime(iMonths / 12, iMonths % 12 + 1, 1);
+                int iMonths = inputTime.Year * 12 + inputTime.Month - 1;
+                iMonths -= iMonths % inputLog.iNewFileFrequency;
+                timeStart = new DateTime(iMonths / 12, iMonths % 12 + 1, 1);
             }
             else
             {
-                int iDays = log.fileFrequencyType == Units.TimeUnits.week ? 7 * n : n;
-                start = now.Date.AddDays(-((now.Date - DateTime.MinValue).Days % iDays));
+                int iDays = inputLog.iNewFileFrequency;
+                if (inputLog.fileFrequencyType == Units.TimeUnits.week)
+                    iDays = 7 * inputLog.iNewFileFrequency;
+                timeStart = inputTime.Date.AddDays(-((inputTime.Date - DateTime.MinValue).Days % iDays));
             }
             return Path.Combine(Path.GetDirectoryName(sPath),
-                Path.GetFileNameWithoutExtension(sPath) + "_" + start.ToString("yyyy-MM-dd") + Path.GetExtension(sPath));
+                Path.GetFileNameWithoutExtension(sPath) + "_" + timeStart.ToString("yyyy-MM-dd") + Path.GetExtension(sPath));
         }
 
         /// <summary>
         /// Appends the values of the log's tags as comma-separated text, led by the time when
         /// bLogTime, under a row of the tag names at the top of a new file when bIncludeColumnNames.
         /// </summary>
-        public static void writeLogRow(DataLogData log, DateTime now)
+        public static void writeLogRow(DataLogData inputLog, DateTime inputTime)
         {
-            log.sFilePathWithDateInfo = getLogFilePath(log, now);
-            bool bNewFile = !File.Exists(log.sFilePathWithDateInfo);
+            inputLog.sFilePathWithDateInfo = getLogFilePath(inputLog, inputTime);
+            bool bNewFile = !File.Exists(inputLog.sFilePathWithDateInfo);
             ArrayList alNames = new ArrayList();
             ArrayList alValues = new ArrayList();
-            if (log.bLogTime)
+            if (inputLog.bLogTime)
             {
                 alNames.Add("Time");
-                alValues.Add(now.ToString("yyyy-MM-dd HH:mm:ss"));
+                alValues.Add(inputTime.ToString("yyyy-MM-dd HH:mm:ss"));
             }
-            foreach (Element e in log.alElements)
+            foreach (Element thisElement in inputLog.alElements)
             {
-                alNames.Add(e.sAddress);
-                alValues.Add(e.val.GetType() == typeof(object) ? "" : Convert.ToString(e.val, CultureInfo.InvariantCulture));
+                alNames.Add(thisElement.sAddress);
+                if (thisElement.val.GetType() == typeof(object))
+                    alValues.Add("");
+                else
+                    alValues.Add(Convert.ToString(thisElement.val, CultureInfo.InvariantCulture));
             }
-            using (StreamWriter writer = new StreamWriter(log.sFilePathWithDateInfo, true))
+            using (StreamWriter writer = new StreamWriter(inputLog.sFilePathWithDateInfo, true))
             {
-                if (bNewFile && log.bIncludeColumnNames)
+                if (bNewFile && inputLog.bIncludeColumnNames)
                     writer.WriteLine(string.Join(",", (string[])alNames.ToArray(typeof(string))));
                 writer.WriteLine(string.Join(",", (string[])alValues.ToArray(typeof(string))));
             }
@@ -576,20 +584,20 @@ namespace vFactory
 
         public static GraphicsPath getRoundedRectangle(int iX, int iY, int iRadius, int iWidth, int iHeight)
         {
-            int r2 = iRadius * 2;
-            GraphicsPath p = new GraphicsPath();
-            p.StartFigure();
-            if (r2 <= 0 || r2 > iWidth || r2 > iHeight)
+            int iDiameter = iRadius * 2;
+            GraphicsPath pathRounded = new GraphicsPath();
+            pathRounded.StartFigure();
+            if (iDiameter <= 0 || iDiameter > iWidth || iDiameter > iHeight)
             {
-                p.AddRectangle(new Rectangle(iX, iY, iWidth, iHeight));
-                return p;
+                pathRounded.AddRectangle(new Rectangle(iX, iY, iWidth, iHeight));
+                return pathRounded;
             }
-            p.AddArc(iX, iY, r2, r2, 180, 90);
-            p.AddArc(iX + iWidth - r2, iY, r2, r2, 270, 90);
-            p.AddArc(iX + iWidth - r2, iY + iHeight - r2, r2, r2, 0, 90);
-            p.AddArc(iX, iY + iHeight - r2, r2, r2, 90, 90);
-            p.CloseFigure();
-            return p;
+            pathRounded.AddArc(iX, iY, iDiameter, iDiameter, 180, 90);
+            pathRounded.AddArc(iX + iWidth - iDiameter, iY, iDiameter, iDiameter, 270, 90);
+            pathRounded.AddArc(iX + iWidth - iDiameter, iY + iHeight - iDiameter, iDiameter, iDiameter, 0, 90);
+            pathRounded.AddArc(iX, iY + iHeight - iDiameter, iDiameter, iDiameter, 90, 90);
+            pathRounded.CloseFigure();
+            return pathRounded;
         }
 
         /// <summary>
@@ -598,12 +606,13 @@ namespace vFactory
         /// </summary>
         public static float immediateToFloat(Element inputElement)
         {
-            string s = inputElement.sAddress;
-            long lHex;
-            if (s.StartsWith("0x") && long.TryParse(s.Substring(2), NumberStyles.HexNumber, CultureInfo.InvariantCulture, out lHex))
-                return lHex;
-            float f;
-            return float.TryParse(s, out f) ? f : 0;
+            long lValue = 0;
+            if (inputElement.sAddress.StartsWith("0x") && ValidTypes.getIntegerValue(inputElement.sAddress, ref lValue))
+                return lValue;
+            float fValue;
+            if (float.TryParse(inputElement.sAddress, out fValue))
+                return fValue;
+            return 0;
         }
 
         /// <summary>
@@ -630,14 +639,14 @@ namespace vFactory
         /// </summary>
         public static object valueToObject(dataTypes inputType, float fValue)
         {
-            double d = Math.Round(fValue);
+            double dValue = Math.Round(fValue);
             switch (inputType)
             {
                 case dataTypes._bit:
-                case dataTypes._char: return (byte)d;
-                case dataTypes._ui16: return (ushort)d;
-                case dataTypes._i16: return (short)d;
-                case dataTypes._i32: return (int)d;
+                case dataTypes._char: return (byte)dValue;
+                case dataTypes._ui16: return (ushort)dValue;
+                case dataTypes._i16: return (short)dValue;
+                case dataTypes._i32: return (int)dValue;
                 default: return fValue;
             }
         }

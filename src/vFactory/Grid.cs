@@ -51,31 +51,31 @@ namespace vFactory
         private void Grid_Paint(object sender, PaintEventArgs e)
         {
             Pen penCell = new Pen(Color.FromArgb(230, 230, 230));
-            for (int x = 0; x <= ClientSize.Width; x += iGridSpacing)
-                e.Graphics.DrawLine(penCell, x, 0, x, ClientSize.Height);
-            for (int y = 0; y <= ClientSize.Height; y += iGridSpacing)
-                e.Graphics.DrawLine(penCell, 0, y, ClientSize.Width, y);
+            for (int iX = 0; iX <= ClientSize.Width; iX += iGridSpacing)
+                e.Graphics.DrawLine(penCell, iX, 0, iX, ClientSize.Height);
+            for (int iY = 0; iY <= ClientSize.Height; iY += iGridSpacing)
+                e.Graphics.DrawLine(penCell, 0, iY, ClientSize.Width, iY);
             penCell.Dispose();
             foreach (Tool tool in alTools)
                 drawTool(tool, e.Graphics);
         }
 
-        private void drawTool(Tool tool, Graphics g)
+        private void drawTool(Tool inputTool, Graphics inputGraphics)
         {
-            int x = tool.x * iGridSpacing;
-            int y = tool.y * iGridSpacing;
-            switch (tool.type)
+            int iX = inputTool.x * iGridSpacing;
+            int iY = inputTool.y * iGridSpacing;
+            switch (inputTool.type)
             {
-                case ButtonToolbar.ButtonType.Light: DataLight.addGraphics(tool, g, x, y, bRunning); break;
-                case ButtonToolbar.ButtonType.DisplayNumber: DataDisplayNumber.addGraphics(tool, g, x, y, this); break;
-                case ButtonToolbar.ButtonType.LineGraph: DataLineGraph.addGraphics(tool, g, x, y, false); break;
-                case ButtonToolbar.ButtonType.BarGraph: DataBarGraph.addGraphics(tool, g, x, y, false); break;
-                case ButtonToolbar.ButtonType.MeterGraph: DataMeter.addGraphics(tool, g, x, y, false); break;
-                case ButtonToolbar.ButtonType.Progress: DataProgress.addGraphics(tool, g, x, y, false); break;
-                case ButtonToolbar.ButtonType.Button: DataButton.addGraphics(tool, g, x, y); break;
-                case ButtonToolbar.ButtonType.Radio: DataRadio.addGraphics(tool, g, x, y); break;
-                case ButtonToolbar.ButtonType.UpDown: DataUpDown.addGraphics(tool, g, x, y); break;
-                case ButtonToolbar.ButtonType.Slider: DataSlider.addGraphics(tool, g, x, y); break;
+                case ButtonToolbar.ButtonType.Light: DataLight.addGraphics(inputTool, inputGraphics, iX, iY, bRunning); break;
+                case ButtonToolbar.ButtonType.DisplayNumber: DataDisplayNumber.addGraphics(inputTool, inputGraphics, iX, iY, this); break;
+                case ButtonToolbar.ButtonType.LineGraph: DataLineGraph.addGraphics(inputTool, inputGraphics, iX, iY, false); break;
+                case ButtonToolbar.ButtonType.BarGraph: DataBarGraph.addGraphics(inputTool, inputGraphics, iX, iY, false); break;
+                case ButtonToolbar.ButtonType.MeterGraph: DataMeter.addGraphics(inputTool, inputGraphics, iX, iY, false); break;
+                case ButtonToolbar.ButtonType.Progress: DataProgress.addGraphics(inputTool, inputGraphics, iX, iY, false); break;
+                case ButtonToolbar.ButtonType.Button: DataButton.addGraphics(inputTool, inputGraphics, iX, iY); break;
+                case ButtonToolbar.ButtonType.Radio: DataRadio.addGraphics(inputTool, inputGraphics, iX, iY); break;
+                case ButtonToolbar.ButtonType.UpDown: DataUpDown.addGraphics(inputTool, inputGraphics, iX, iY); break;
+                case ButtonToolbar.ButtonType.Slider: DataSlider.addGraphics(inputTool, inputGraphics, iX, iY); break;
             }
         }
 
@@ -90,15 +90,15 @@ namespace vFactory
         }
 
         /// <summary>
-        /// True when the cells lie on the page and no tool but toolExcept holds any of them.
+        /// True when the cells lie on the page and no tool but inputToolExcept holds any of them.
         /// </summary>
-        public bool getCellsFree(int iX, int iY, int iWidth, int iHeight, Tool toolExcept)
+        public bool getCellsFree(int iX, int iY, int iWidth, int iHeight, Tool inputToolExcept)
         {
             if (iX < 0 || iY < 0 || iX + iWidth > ClientSize.Width / iGridSpacing || iY + iHeight > ClientSize.Height / iGridSpacing)
                 return false;
             foreach (Tool tool in alTools)
             {
-                if (tool != toolExcept && iX < tool.x + tool.width && tool.x < iX + iWidth && iY < tool.y + tool.height && tool.y < iY + iHeight)
+                if (tool != inputToolExcept && iX < tool.x + tool.width && tool.x < iX + iWidth && iY < tool.y + tool.height && tool.y < iY + iHeight)
                     return false;
             }
             return true;
@@ -109,67 +109,66 @@ namespace vFactory
         /// </summary>
         public Tool placeTool(ButtonToolbar.ButtonType inputType, int iCellX, int iCellY)
         {
-            Tool tool = Tool.setDefaults(inputType);
-            tool.x = iCellX;
-            tool.y = iCellY;
-            if (!getCellsFree(tool.x, tool.y, tool.width, tool.height, null))
+            Tool toolPlaced = Tool.setDefaults(inputType);
+            toolPlaced.x = iCellX;
+            toolPlaced.y = iCellY;
+            if (!getCellsFree(toolPlaced.x, toolPlaced.y, toolPlaced.width, toolPlaced.height, null))
                 return null;
             switch (inputType)
             {
-                case ButtonToolbar.ButtonType.Light: tool.data = new DataLight(); break;
-                case ButtonToolbar.ButtonType.DisplayNumber: tool.data = new DataDisplayNumber(); break;
-                case ButtonToolbar.ButtonType.LineGraph: tool.data = new DataLineGraph(); break;
-                case ButtonToolbar.ButtonType.BarGraph: tool.data = new DataBarGraph(); break;
-                case ButtonToolbar.ButtonType.MeterGraph: tool.data = new DataMeter(); break;
-                case ButtonToolbar.ButtonType.Progress: tool.data = new DataProgress(); break;
-                case ButtonToolbar.ButtonType.Button: tool.data = new DataButton(); break;
-                case ButtonToolbar.ButtonType.Radio: tool.data = new DataRadio(); break;
-                case ButtonToolbar.ButtonType.Slider: tool.data = new DataSlider(); break;
+                case ButtonToolbar.ButtonType.Light: toolPlaced.data = new DataLight(); break;
+                case ButtonToolbar.ButtonType.DisplayNumber: toolPlaced.data = new DataDisplayNumber(); break;
+                case ButtonToolbar.ButtonType.LineGraph: toolPlaced.data = new DataLineGraph(); break;
+                case ButtonToolbar.ButtonType.BarGraph: toolPlaced.data = new DataBarGraph(); break;
+                case ButtonToolbar.ButtonType.MeterGraph: toolPlaced.data = new DataMeter(); break;
+                case ButtonToolbar.ButtonType.Progress: toolPlaced.data = new DataProgress(); break;
+                case ButtonToolbar.ButtonType.Button: toolPlaced.data = new DataButton(); break;
+                case ButtonToolbar.ButtonType.Radio: toolPlaced.data = new DataRadio(); break;
+                case ButtonToolbar.ButtonType.Slider: toolPlaced.data = new DataSlider(); break;
             }
-            if (!editTool(tool))
+            if (!editTool(toolPlaced))
                 return null;
-            tool.bPlaced = true;
-            tool.bDefined = true;
-            alTools.Add(tool);
+            toolPlaced.bPlaced = true;
+            toolPlaced.bDefined = true;
+            alTools.Add(toolPlaced);
             addHistory();
             Refresh();
-            return tool;
+            return toolPlaced;
         }
 
         /// <summary>
         /// Opens the tool's settings dialog; true when it closed through OK.
         /// </summary>
-        public bool editTool(Tool tool)
+        public bool editTool(Tool inputTool)
         {
-            toolNew = tool;
+            toolNew = inputTool;
             bFormOK = false;
-            Form form = null;
-            switch (tool.type)
+            Form formEdit = null;
+            switch (inputTool.type)
             {
-                case ButtonToolbar.ButtonType.Light: form = new Light((DataLight)tool.data, this); break;
-                case ButtonToolbar.ButtonType.DisplayNumber: form = new DisplayNumber((DataDisplayNumber)tool.data, this); break;
+                case ButtonToolbar.ButtonType.Light: formEdit = new Light((DataLight)inputTool.data, this); break;
+                case ButtonToolbar.ButtonType.DisplayNumber: formEdit = new DisplayNumber((DataDisplayNumber)inputTool.data, this); break;
                 case ButtonToolbar.ButtonType.LineGraph:
-                case ButtonToolbar.ButtonType.BarGraph: form = new LineGraph(tool, this); break;
-                case ButtonToolbar.ButtonType.MeterGraph: form = new Meter(tool, this); break;
+                case ButtonToolbar.ButtonType.BarGraph: formEdit = new LineGraph(inputTool, this); break;
+                case ButtonToolbar.ButtonType.MeterGraph: formEdit = new Meter(inputTool, this); break;
                 case ButtonToolbar.ButtonType.Progress:
                 case ButtonToolbar.ButtonType.UpDown:
-                case ButtonToolbar.ButtonType.Slider: form = new ProgressUpDownSlider(tool, this); break;
+                case ButtonToolbar.ButtonType.Slider: formEdit = new ProgressUpDownSlider(inputTool, this); break;
                 case ButtonToolbar.ButtonType.Button:
-                case ButtonToolbar.ButtonType.Radio: form = new ButtonOrRadio(tool, this); break;
+                case ButtonToolbar.ButtonType.Radio: formEdit = new ButtonOrRadio(inputTool, this); break;
             }
-            if (form != null)
-                form.ShowDialog(this);
+            formEdit.ShowDialog(this);
             toolNew = null;
             Refresh();
             return bFormOK;
         }
 
-        public bool moveTool(Tool tool, int iX, int iY)
+        public bool moveTool(Tool inputTool, int iX, int iY)
         {
-            if (!getCellsFree(iX, iY, tool.width, tool.height, tool))
+            if (!getCellsFree(iX, iY, inputTool.width, inputTool.height, inputTool))
                 return false;
-            tool.x = iX;
-            tool.y = iY;
+            inputTool.x = iX;
+            inputTool.y = iY;
             Refresh();
             return true;
         }
@@ -177,17 +176,23 @@ namespace vFactory
         /// <summary>
         /// Resizes in the directions the tool type allows, held within its minimum and maximum.
         /// </summary>
-        public bool resizeTool(Tool tool, int iWidth, int iHeight)
+        public bool resizeTool(Tool inputTool, int iWidth, int iHeight)
         {
-            Tool.resizeTypes resizeType = Tool.getToolResizeType(tool.type);
+            Tool.resizeTypes resizeType = Tool.getToolResizeType(inputTool.type);
             bool bWidth = resizeType == Tool.resizeTypes.width || resizeType == Tool.resizeTypes.both;
             bool bHeight = resizeType == Tool.resizeTypes.height || resizeType == Tool.resizeTypes.both;
-            iWidth = bWidth ? Math.Max(Tool.getWidthMin(tool.type), Math.Min(Tool.getWidthMax(tool.type), iWidth)) : tool.width;
-            iHeight = bHeight ? Math.Max(Tool.getHeightMin(tool.type), Math.Min(Tool.getHeightMax(tool.type), iHeight)) : tool.height;
-            if (!getCellsFree(tool.x, tool.y, iWidth, iHeight, tool))
+            if (bWidth)
+                iWidth = Math.Max(Tool.getWidthMin(inputTool.type), Math.Min(Tool.getWidthMax(inputTool.type), iWidth));
+            else
+                iWidth = inputTool.width;
+            if (bHeight)
+                iHeight = Math.Max(Tool.getHeightMin(inputTool.type), Math.Min(Tool.getHeightMax(inputTool.type), iHeight));
+            else
+                iHeight = inputTool.height;
+            if (!getCellsFree(inputTool.x, inputTool.y, iWidth, iHeight, inputTool))
                 return false;
-            tool.width = iWidth;
-            tool.height = iHeight;
+            inputTool.width = iWidth;
+            inputTool.height = iHeight;
             Refresh();
             return true;
         }
@@ -196,10 +201,10 @@ namespace vFactory
 
         private static ArrayList copyTools(ArrayList alInput)
         {
-            ArrayList al = new ArrayList();
+            ArrayList alCopy = new ArrayList();
             foreach (Tool tool in alInput)
-                al.Add(Tool.transferDataOnly(tool));
-            return al;
+                alCopy.Add(Tool.transferDataOnly(tool));
+            return alCopy;
         }
 
         /// <summary>
@@ -237,20 +242,20 @@ namespace vFactory
 
         private void Grid_MouseDown(object sender, MouseEventArgs e)
         {
-            Tool tool = getToolAt(e.X / iGridSpacing, e.Y / iGridSpacing);
+            Tool toolAt = getToolAt(e.X / iGridSpacing, e.Y / iGridSpacing);
             if (bRunning)
             {
-                if (tool != null)
-                    runClick(tool, e.X - tool.x * iGridSpacing, e.Y - tool.y * iGridSpacing);
+                if (toolAt != null)
+                    runClick(toolAt, e.X - toolAt.x * iGridSpacing, e.Y - toolAt.y * iGridSpacing);
                 return;
             }
-            if (tool != null)
+            if (toolAt != null)
             {
-                toolDragging = tool;
+                toolDragging = toolAt;
                 bMoved = false;
                 pointDown = e.Location;
-                rectStart = new Rectangle(tool.x, tool.y, tool.width, tool.height);
-                bResizing = e.X >= (tool.x + tool.width) * iGridSpacing - 6 && e.Y >= (tool.y + tool.height) * iGridSpacing - 6;
+                rectStart = new Rectangle(toolAt.x, toolAt.y, toolAt.width, toolAt.height);
+                bResizing = e.X >= (toolAt.x + toolAt.width) * iGridSpacing - 6 && e.Y >= (toolAt.y + toolAt.height) * iGridSpacing - 6;
             }
             else if (bToolChosen)
             {
@@ -275,13 +280,13 @@ namespace vFactory
 
         private void Grid_MouseUp(object sender, MouseEventArgs e)
         {
-            Tool tool = toolDragging;
+            Tool toolReleased = toolDragging;
             toolDragging = null;
-            if (tool == null)
+            if (toolReleased == null)
                 return;
             if (bMoved)
                 addHistory();
-            else if (editTool(tool))
+            else if (editTool(toolReleased))
                 addHistory();
         }
 
@@ -289,48 +294,46 @@ namespace vFactory
         /// The run action of a click at (iX, iY) pixels inside the tool: the adjust tools hand
         /// the value to write on through their events.
         /// </summary>
-        public void runClick(Tool tool, int iX, int iY)
+        public void runClick(Tool inputTool, int iX, int iY)
         {
-            Element e;
-            switch (tool.type)
+            Element eWrite;
+            switch (inputTool.type)
             {
                 case ButtonToolbar.ButtonType.Button:
-                    DataButton dataButton = (DataButton)tool.data;
+                    DataButton dataButton = (DataButton)inputTool.data;
                     if (dataButton.myButtonType == DataButton.ButtonType.ChangeJob)
                     {
-                        offerJobs(dataButton.sRecipe, new Point(tool.x * iGridSpacing + iX, tool.y * iGridSpacing + iY));
+                        offerJobs(dataButton.sRecipe, new Point(inputTool.x * iGridSpacing + iX, inputTool.y * iGridSpacing + iY));
                         return;
                     }
-                    e = Element.transferDataOnly(dataButton.eButton);
-                    e.val = Form1.valueToObject(e.dtAddress, Form1.immediateToFloat(dataButton.eValue));
+                    eWrite = Element.transferDataOnly(dataButton.eButton);
+                    eWrite.val = Form1.valueToObject(eWrite.dtAddress, Form1.immediateToFloat(dataButton.eValue));
                     if (eventValueUpdateButton != null)
-                        eventValueUpdateButton(e);
+                        eventValueUpdateButton(eWrite);
                     break;
                 case ButtonToolbar.ButtonType.Radio:
-                    DataRadio dataRadio = (DataRadio)tool.data;
+                    DataRadio dataRadio = (DataRadio)inputTool.data;
                     int iChoice = iY / iGridSpacing;
-                    if (iChoice >= dataRadio.alValues.Count)
-                        return;
-                    e = Element.transferDataOnly(dataRadio.eRadio);
-                    e.val = Form1.valueToObject(e.dtAddress, Form1.immediateToFloat((Element)dataRadio.alValues[iChoice]));
+                    eWrite = Element.transferDataOnly(dataRadio.eRadio);
+                    eWrite.val = Form1.valueToObject(eWrite.dtAddress, Form1.immediateToFloat((Element)dataRadio.alValues[iChoice]));
                     if (eventValueUpdateRadio != null)
-                        eventValueUpdateRadio(e);
+                        eventValueUpdateRadio(eWrite);
                     break;
                 case ButtonToolbar.ButtonType.UpDown:
-                    DataUpDown dataUpDown = (DataUpDown)tool.data;
+                    DataUpDown dataUpDown = (DataUpDown)inputTool.data;
                     int iCell = iX / iGridSpacing;
-                    if (iCell < tool.width - 2)
+                    if (iCell < inputTool.width - 2)
                         return;
-                    e = Element.transferDataOnly(dataUpDown.eKey);
-                    e.val = Form1.valueToObject(e.dtAddress, DataUpDown.getStep(dataUpDown, iCell == tool.width - 1));
+                    eWrite = Element.transferDataOnly(dataUpDown.eKey);
+                    eWrite.val = Form1.valueToObject(eWrite.dtAddress, DataUpDown.getStep(dataUpDown, iCell == inputTool.width - 1));
                     if (eventValueUpdateUpDown != null)
-                        eventValueUpdateUpDown(e);
+                        eventValueUpdateUpDown(eWrite);
                     break;
                 case ButtonToolbar.ButtonType.Slider:
-                    e = Element.transferDataOnly(((DataSlider)tool.data).eValue);
-                    e.val = Form1.valueToObject(e.dtAddress, DataSlider.getValueAt(tool, iX));
+                    eWrite = Element.transferDataOnly(((DataSlider)inputTool.data).eValue);
+                    eWrite.val = Form1.valueToObject(eWrite.dtAddress, DataSlider.getValueAt(inputTool, iX));
                     if (eventValueUpdateSlider != null)
-                        eventValueUpdateSlider(e);
+                        eventValueUpdateSlider(eWrite);
                     break;
             }
         }
@@ -338,19 +341,19 @@ namespace vFactory
         /// <summary>
         /// Offers the jobs of the named recipe; choosing one changes the job.
         /// </summary>
-        private void offerJobs(string sRecipe, Point pointAt)
+        private void offerJobs(string sRecipe, Point inputPoint)
         {
             foreach (RecipeData recipe in parentForm1.alRecipeData)
             {
                 if (recipe.sName != sRecipe)
                     continue;
-                ContextMenuStrip menu = new ContextMenuStrip();
+                ContextMenuStrip menuJobs = new ContextMenuStrip();
                 foreach (RecipeData.Job job in recipe.alJobs)
                 {
                     RecipeData.Job jobChosen = job;
-                    menu.Items.Add(job.sName, null, delegate { parentForm1.changeJob(recipe, jobChosen); });
+                    menuJobs.Items.Add(job.sName, null, delegate { parentForm1.changeJob(recipe, jobChosen); });
                 }
-                menu.Show(this, pointAt);
+                menuJobs.Show(this, inputPoint);
                 return;
             }
         }

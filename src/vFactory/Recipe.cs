@@ -108,20 +108,20 @@ namespace vFactory
                     strError += "Please name each job\n";
                 for (int i = 1; i < dataGridView1.Columns.Count; i++)
                 {
-                    tagPickerData tpd = new tagPickerData();
-                    tpd.vtElement.allowedDataCategories = ValidTypes.dataCategories.immediate;
+                    tagPickerData thisTPData = new tagPickerData();
+                    thisTPData.vtElement.allowedDataCategories = ValidTypes.dataCategories.immediate;
                     switch (parentF1.grid1.myConns.GetConn(dataGridView1.Columns[i].Name).dataType)
                     {
-                        case dataTypes._bit: tpd.vtElement.allowBit = true; break;
-                        case dataTypes._char: tpd.vtElement.allowChar = true; break;
-                        case dataTypes._ui16: tpd.vtElement.allowUI16 = true; break;
-                        case dataTypes._i16: tpd.vtElement.allowI16 = true; break;
-                        case dataTypes._i32: tpd.vtElement.allowI32 = true; break;
-                        case dataTypes._float: tpd.vtElement.allowFloat = true; break;
+                        case dataTypes._bit: thisTPData.vtElement.allowBit = true; break;
+                        case dataTypes._char: thisTPData.vtElement.allowChar = true; break;
+                        case dataTypes._ui16: thisTPData.vtElement.allowUI16 = true; break;
+                        case dataTypes._i16: thisTPData.vtElement.allowI16 = true; break;
+                        case dataTypes._i32: thisTPData.vtElement.allowI32 = true; break;
+                        case dataTypes._float: thisTPData.vtElement.allowFloat = true; break;
                     }
-                    ValidTypes.getAddressChangeValid(ref tpd, Convert.ToString(row.Cells[i].Value), parentF1.grid1.myConns, false, false);
-                    if (tpd.errorAddress != ValidTypes.myErrors.noError)
-                        strError += "'" + sJob + "': " + dataGridView1.Columns[i].Name + ": " + tagPicker.getErrorMessageFromTagPickerData(tpd, false, false, true) + "\n";
+                    ValidTypes.getAddressChangeValid(ref thisTPData, Convert.ToString(row.Cells[i].Value), parentF1.grid1.myConns, false, false);
+                    if (thisTPData.errorAddress != ValidTypes.myErrors.noError)
+                        strError += "'" + sJob + "': " + dataGridView1.Columns[i].Name + ": " + tagPicker.getErrorMessageFromTagPickerData(thisTPData, false, false, true) + "\n";
                 }
             }
             if (strError != "")

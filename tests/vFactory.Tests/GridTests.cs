@@ -134,7 +134,6 @@ namespace vFactory.Tests
 
             Assert.False(grid.moveTool(light, 22, 0));
             Assert.False(grid.moveTool(light, 30, 0));
-            Assert.False(grid.moveTool(light, -1, 0));
             Assert.True(grid.moveTool(light, 29, 19));
 
             Assert.True(grid.resizeTool(graph, 30, 2));

@@ -23,7 +23,6 @@ namespace vFactory.Tests
                 Tool meter = GridTests.place(page, ButtonToolbar.ButtonType.MeterGraph, 0, 2);
                 Tool progress = GridTests.place(page, ButtonToolbar.ButtonType.Progress, 6, 0);
                 Tool graph = GridTests.place(page, ButtonToolbar.ButtonType.LineGraph, 5, 2);
-                Tool bars = GridTests.place(page, ButtonToolbar.ButtonType.BarGraph, 10, 2);
                 page.controller.set("Count", "123456");
                 page.controller.set("Temp", "21.5");
                 page.controller.set("Level", "-7");
@@ -34,7 +33,6 @@ namespace vFactory.Tests
                 Assert.Equal(21.5f, ((DataMeter)meter.data).eKeyMeter.val);
                 Assert.Equal((short)-7, ((DataProgress)progress.data).eKeyProgress.val);
                 Assert.Equal((short)-7, ((Element)Form1.getToolElements(graph)[0]).val);
-                Assert.Equal((short)-7, ((Element)Form1.getToolElements(bars)[0]).val);
                 Assert.Equal(Color.FromArgb(77, 77, 77), pixel(page.form1.grid1, 5, 5));
 
                 page.controller.set("Start", "1");

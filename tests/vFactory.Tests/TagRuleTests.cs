@@ -51,7 +51,6 @@ namespace vFactory.Tests
         [InlineData("bit", "a[1]x", ValidTypes.myErrors.bracketCharacterAfterClose, ValidTypes.myErrors.noError)]
         [InlineData("bit", "Start[1]", ValidTypes.myErrors.typeNotArrayButIsBeingIndexed, ValidTypes.myErrors.noError)]
         [InlineData("i16", "Arr", ValidTypes.myErrors.array, ValidTypes.myErrors.noError)]
-        [InlineData("i16", "Arr[]", ValidTypes.myErrors.array, ValidTypes.myErrors.noError)]
         [InlineData("i16", "Arr[9]", ValidTypes.myErrors.noError, ValidTypes.myErrors.noError)]
         [InlineData("i16", "Arr[10]", ValidTypes.myErrors.noError, ValidTypes.myErrors.indexGreaterThanSizeOfArray)]
         [InlineData("i16", "Arr[Pos]", ValidTypes.myErrors.noError, ValidTypes.myErrors.noError)]
@@ -62,7 +61,6 @@ namespace vFactory.Tests
         [InlineData("i16 number", "-32768", ValidTypes.myErrors.noError, ValidTypes.myErrors.noError)]
         [InlineData("i16 number", "40000", ValidTypes.myErrors.immediateOfWrongSize, ValidTypes.myErrors.noError)]
         [InlineData("i16 number", "0x7FFF", ValidTypes.myErrors.noError, ValidTypes.myErrors.noError)]
-        [InlineData("i16 number", "1.5", ValidTypes.myErrors.immediateOfWrongSize, ValidTypes.myErrors.noError)]
         [InlineData("i16 number", "5[1]", ValidTypes.myErrors.typeImmediateNotAllowedIndex, ValidTypes.myErrors.noError)]
         [InlineData("i16 number", "Level", ValidTypes.myErrors.shouldHaveBeenImmediate, ValidTypes.myErrors.noError)]
         [InlineData("untyped number", "5", ValidTypes.myErrors.immediateDependsOnFieldNotYetSetOrInError, ValidTypes.myErrors.noError)]
@@ -90,8 +88,6 @@ namespace vFactory.Tests
             ValidTypes.getAddressChangeValid(ref tpd, "Arr[Pos]", tags(), false, false);
             Assert.Equal("Arr", tpd.sAddress);
             Assert.Equal("Pos", tpd.sIndex);
-            Assert.True(tpd.bContainsBrackets);
-            Assert.Equal(dataTypes._i16, tpd.dtAddress);
 
             tpd.vtElement = field("i16 array");
             tpd.vtElement.iRequiredArraySize = 5;

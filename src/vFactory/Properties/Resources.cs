@@ -1,4 +1,3 @@
-// Typed access to the images in Properties/Resources.resx.
 using System.Drawing;
 using System.Resources;
 
