@@ -36,15 +36,14 @@ namespace Renrorio {
     #region IComparable Members
 
     /// <summary>
-    /// Orders only by rung. The repeated comparison changes nothing, so cells within one rung
-    /// compare equal and their sort order is not fixed. Passing a non-cell throws
-    /// InvalidCastException.
+    /// Orders by rung, then row, then column. Passing a non-cell throws InvalidCastException.
     /// </summary>
     public int CompareTo(object obj) {
       cell temp = (cell)obj;
 
       int iRet = iRung.CompareTo(temp.iRung);
-      if (iRet == 0) { iRet = iRung.CompareTo(temp.iRung); }
+      if (iRet == 0) { iRet = iRow.CompareTo(temp.iRow); }
+      if (iRet == 0) { iRet = iColumn.CompareTo(temp.iColumn); }
 
       return iRet;
 

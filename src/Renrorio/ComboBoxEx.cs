@@ -34,15 +34,17 @@ namespace Renrorio
 
             // For the edit area Index is -1, and a non-ComboBoxExItem entry fails the cast. In
             // both cases the catch draws the control's Text instead.
+            SolidBrush sbText = new SolidBrush(ea.ForeColor);
             try
             {
                 item = (ComboBoxExItem)this.Items[ea.Index];
-                ea.Graphics.DrawString(item.Text, ea.Font, new SolidBrush(ea.ForeColor), textRect.Left, textRect.Top);
+                ea.Graphics.DrawString(item.Text, ea.Font, sbText, textRect.Left, textRect.Top);
             }
             catch
             {
-                ea.Graphics.DrawString(this.Text, ea.Font, new SolidBrush(ea.ForeColor), textRect.Left, textRect.Top);
+                ea.Graphics.DrawString(this.Text, ea.Font, sbText, textRect.Left, textRect.Top);
             }
+            sbText.Dispose();
 
             base.OnDrawItem(ea);
         } 

@@ -152,7 +152,7 @@ namespace Renrorio
             help = 5
         }
 
-        private bool bIncludeDeleteButton;
+        private bool bIncludeDeleteButton = true;
 
         /// <summary>
         /// Button currently held down, or none.
@@ -334,11 +334,12 @@ namespace Renrorio
             // The press state is cleared whether or not the release counts as a click.
             typeDown = buttonType.none;
             // Checks if mouse up within OK button
-            if ((e.X >= 0) && (e.X <= 103) && (e.Y >= 0) && (e.Y <= 27))
+            if ((e.X >= 0) && (e.X < panelOK.Width) && (e.Y >= 0) && (e.Y <= 27))
             {
                 // Focus moves to this control before the host handles the click.
                 this.Focus();
-                clickOK();
+                if (clickOK != null)
+                    clickOK();
                 updateImages();
             }
         }
@@ -346,10 +347,11 @@ namespace Renrorio
         private void panelCancel_MouseUp(object sender, MouseEventArgs e)
         {
             typeDown = buttonType.none;
-            if ((e.X >= 0) && (e.X <= 103) && (e.Y >= 0) && (e.Y <= 27))
+            if ((e.X >= 0) && (e.X < panelCancel.Width) && (e.Y >= 0) && (e.Y <= 27))
             {
                 this.Focus();
-                clickCancel();
+                if (clickCancel != null)
+                    clickCancel();
                 updateImages();
             }
         }
@@ -357,10 +359,11 @@ namespace Renrorio
         private void panelDelete_MouseUp(object sender, MouseEventArgs e)
         {
             typeDown = buttonType.none;
-            if ((e.X >= 0) && (e.X <= 103) && (e.Y >= 0) && (e.Y <= 27))
+            if ((e.X >= 0) && (e.X < panelDelete.Width) && (e.Y >= 0) && (e.Y <= 27))
             {
                 this.Focus();
-                clickDelete();
+                if (clickDelete != null)
+                    clickDelete();
                 updateImages();
             }
         }
@@ -368,10 +371,11 @@ namespace Renrorio
         private void panelHelp_MouseUp(object sender, MouseEventArgs e)
         {
             typeDown = buttonType.none;
-            if ((e.X >= 0) && (e.X <= 103) && (e.Y >= 0) && (e.Y <= 27))
+            if ((e.X >= 0) && (e.X < panelHelp.Width) && (e.Y >= 0) && (e.Y <= 27))
             {
                 this.Focus();
-                clickHelp();
+                if (clickHelp != null)
+                    clickHelp();
                 updateImages();
             }
         }

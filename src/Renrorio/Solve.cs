@@ -244,18 +244,18 @@ namespace Renrorio
 
                             if (inputDictConns.dict.ContainsKey(eInput.sIndex))		//variables
                             {
-                                inputDictConns.GetConn(eInput.sIndex);
-                                // The index variable's connection is looked up but not used; only
-                                // bGlobal decides bit 15 here.
+                                // The middle word carries the index variable's own index; bGlobal
+                                // decides its bit 15.
+                                UInt16 uiIndexVariable = inputDictConns.GetConn(eInput.sIndex).index;
                                 if (bGlobal)
                                 {
-                                    conn.index = (UInt16)(conn.index & 0x7FFF);
+                                    uiIndexVariable = (UInt16)(uiIndexVariable & 0x7FFF);
                                 }
                                 else
                                 {
-                                    conn.index = (UInt16)(conn.index | (1 << 15));
+                                    uiIndexVariable = (UInt16)(uiIndexVariable | (1 << 15));
                                 }
-                                vFactory.Form1.seperateUI16IntoTwoBytes(conn.index, ref byMaskOrImmediateHighUpper, ref byMaskOrImmediateHighLower);
+                                vFactory.Form1.seperateUI16IntoTwoBytes(uiIndexVariable, ref byMaskOrImmediateHighUpper, ref byMaskOrImmediateHighLower);
                             }
                             else
                             {

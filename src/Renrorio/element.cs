@@ -84,13 +84,13 @@ namespace Renrorio
             {
                 return;
             }
+            if (string.Compare("", newElement.sAddress) == 0 && string.Compare("", newElement.sIndex) == 0)
+            {
+                return;//it's blank;
+            }
             for (int i = 0; i < inputAL.Count; i++)
             {
                 Element e = (Element)inputAL[i];
-                if (string.Compare("", newElement.sAddress) == 0 && string.Compare("", newElement.sIndex) == 0)
-                {
-                    return;//it's blank;
-                }
                 if (string.Compare(e.sAddress, newElement.sAddress) == 0 && string.Compare(e.sIndex, newElement.sIndex) == 0)
                 {
                     return;
@@ -140,8 +140,8 @@ namespace Renrorio
         }
         /// <summary>
         /// Throws KeyNotFoundException if the address is not in the dictionary. The result is word
-        /// index * 16 + bit, e.g. index 3 with mask 0x0020 gives 53. A mask that is not a single
-        /// bit counts as bit 0.
+        /// index * 16 + bit, e.g. index 3 with mask 0x0020 gives 53, plus a numeric index text. A
+        /// mask that is not a single bit counts as bit 0.
         /// </summary>
         public static ushort getElementBitIndex(System.Collections.Generic.Dictionary<string, connectionProgramDetails> inputDictConns, Element inputElement)
         {
@@ -164,7 +164,7 @@ namespace Renrorio
             else if (cpd.mask == (ushort)0x4000) { uMask = 14; }
             else if (cpd.mask == (ushort)0x8000) { uMask = 15; }
             ushort uRetVal = (ushort)((cpd.index * 16) + (uMask));
-            if (string.Compare(inputElement.sIndex, "") == 0)
+            if (string.Compare(inputElement.sIndex, "") != 0)
             {
                 ushort u = 0;
                 ushort.TryParse(inputElement.sIndex, out u);

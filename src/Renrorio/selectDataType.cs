@@ -29,6 +29,10 @@ namespace Renrorio
             {
                 this.components.Dispose();
             }
+            if (disposing)
+            {
+                fontAddresses.Dispose();
+            }
             base.Dispose(disposing);
         }
 
@@ -200,6 +204,7 @@ namespace Renrorio
             sText = "Select '" + inputTagPicker.cb.Text + "' Data Type";
             Graphics myGraphics = this.CreateGraphics();
             iWidth = 38 + vFactory.DrawingMain.getStringWidth(sText, fontAddresses, myGraphics);
+            myGraphics.Dispose();
         }
 
         private void backgroundPanel1_Paint(object sender, PaintEventArgs e)

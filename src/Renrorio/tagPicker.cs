@@ -414,7 +414,7 @@ public class tagPicker : UserControl
         // error and the button draws its image instead.
         setButtonText(ref sBNText, myTPData);
 
-        var gBNText = CreateGraphics();
+        using var gBNText = CreateGraphics();
         var sizeString = gBNText.MeasureString(sBNText, bnFont);
 
         var iStrWidth = getStringWidth(sBNText, bnFont, gBNText);
@@ -519,7 +519,7 @@ public class tagPicker : UserControl
 
         // Subscribers are told about the final text on every commit, including a cleared text
         // after cancel.
-        updateTagHandler.Invoke(this, cb.Text.ToString());
+        updateTagHandler?.Invoke(this, cb.Text.ToString());
 
         bn.Refresh();
 
@@ -898,12 +898,12 @@ public class tagPicker : UserControl
         {
             // The path is 10 px wider than the button so its right-hand rounded corners fall
             // outside the panel and the edge next to the combo box looks square.
-            var path = getRoundedRectangle(0, 0, 10, bn.Width + 10, bn.Height - 1);
+            using var path = getRoundedRectangle(0, 0, 10, bn.Width + 10, bn.Height - 1);
 
             e.Graphics.SmoothingMode = SmoothingMode.HighQuality;
             e.Graphics.FillPath(brushInner, path);
-            var penOuter = new Pen(Brushes.White);
-            var penOuterGrey = new Pen(Color.FromArgb(120, 120, 120));
+            using var penOuter = new Pen(Brushes.White);
+            using var penOuterGrey = new Pen(Color.FromArgb(120, 120, 120));
 
             if (Enabled)
                 e.Graphics.DrawPath(penOuter, path);
@@ -924,19 +924,19 @@ public class tagPicker : UserControl
 
     private void bn_MouseEnter(object sender, EventArgs e)
     {
-        brushInner = new SolidBrush(Color.FromArgb(72, 137, 205));
+        brushInner.Color = Color.FromArgb(72, 137, 205);
         bn.Refresh();
     }
 
     private void bn_MouseLeave(object sender, EventArgs e)
     {
-        brushInner = new SolidBrush(Color.FromArgb(112, 177, 235));
+        brushInner.Color = Color.FromArgb(112, 177, 235);
         bn.Refresh();
     }
 
     private void bn_MouseDown(object sender, MouseEventArgs e)
     {
-        brushInner = new SolidBrush(Color.FromArgb(32, 97, 175));
+        brushInner.Color = Color.FromArgb(32, 97, 175);
         bBNDown = true;
         bn.Refresh();
     }
@@ -946,13 +946,13 @@ public class tagPicker : UserControl
         // The release only counts as a click when it lands inside the button bounds.
         if (e.X >= 0 && e.X <= bn.Width && e.Y >= 0 && e.Y <= bn.Height)
         {
-            brushInner = new SolidBrush(Color.FromArgb(72, 137, 205));
+            brushInner.Color = Color.FromArgb(72, 137, 205);
             if (bBNDown)
                 clickFunction();
         }
         else
         {
-            brushInner = new SolidBrush(Color.FromArgb(112, 177, 235));
+            brushInner.Color = Color.FromArgb(112, 177, 235);
         }
 
         bBNDown = true;
@@ -1000,7 +1000,7 @@ public class tagPicker : UserControl
 
         adjustErrorStatus();
 
-        updateTagHandler.Invoke(this, cb.Text.ToString());
+        updateTagHandler?.Invoke(this, cb.Text.ToString());
 
         Refresh();
     }

@@ -23,7 +23,9 @@ namespace Renrorio
                 s = s.Insert(m, e.KeyChar.ToString());
 
 
-                int x = Convert.ToInt32(s);
+                // The filter lets a point through, so the text may be a decimal number.
+                double x = 0;
+                double.TryParse(s, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out x);
 
 
                 // Largest value that fits in the given bits is 2^bits - 1; for example, 8 bits

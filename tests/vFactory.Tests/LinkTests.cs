@@ -68,6 +68,18 @@ namespace vFactory.Tests
         }
 
         [Fact]
+        public void AnArrayIndexedByATagSendsThatTagsIndexInItsMiddleWord()
+        {
+            dictionaryConnections conns = new dictionaryConnections();
+            conns.dict.Add("Arr", new connection { dataType = dataTypes._i16, dataSource = dataSources.register, bIsArray = true, iArraySize = 10, index = 20 });
+            conns.dict.Add("Pos", new connection { dataType = dataTypes._ui16, dataSource = dataSources.register, index = 7 });
+            object[] args = { new System.Collections.ArrayList(), new Element { sAddress = "Arr", sIndex = "Pos", dtAddress = dataTypes._i16 }, conns, true, (byte)0, true, true };
+            typeof(Form1).Assembly.GetType("Renrorio.Solve").GetMethod("addTypeIndexMaskSingle").Invoke(null, args);
+            System.Collections.ArrayList payload = (System.Collections.ArrayList)args[0];
+            Assert.Equal(new object[] { (byte)0, (byte)20, (byte)0, (byte)7, (byte)0, (byte)10 }, payload.GetRange(2, 6).ToArray());
+        }
+
+        [Fact]
         public void WithNothingListeningConnectSaysSoAndKeepsTheTags()
         {
             using (Page page = new Page())

@@ -112,6 +112,35 @@ namespace vFactory.Tests
         }
 
         [Fact]
+        public void ABitIndexAddsTheElementsIndexAndANumberBoxTakesADecimalPoint()
+        {
+            var d = new System.Collections.Generic.Dictionary<string, connectionProgramDetails>();
+            d.Add("Bits", new connectionProgramDetails { index = 3, mask = 0x0020 });
+            Assert.Equal(53, Element.getElementBitIndex(d, new Element { sAddress = "Bits" }));
+            Assert.Equal(55, Element.getElementBitIndex(d, new Element { sAddress = "Bits", sIndex = "2" }));
+
+            TextBox tb = new TextBox { Text = "1." };
+            tb.SelectionStart = 2;
+            KeyPressEventArgs key = new KeyPressEventArgs('5');
+            tools.textBoxRestrictToNumbers(tb, key, 8);
+            Assert.False(key.Handled);
+            tb.Text = "255.";
+            tb.SelectionStart = 4;
+            tools.textBoxRestrictToNumbers(tb, key, 8);
+            Assert.True(key.Handled);
+        }
+
+        [Fact]
+        public void APickerWithNoSubscriberCommitsAndBrowses()
+        {
+            tagPicker tp = new tagPicker();
+            tp.initialData(tags(), field("bit"), true, false, null, "Start", false);
+            tp.commitChanges();
+            Ui.withDialogs(() => Ui.call(tp, "clickHappened"), f => { ((Addresses)f).lbTags.SelectedItem = "Running"; Ui.ok(f); });
+            Assert.Equal("Running", tp.cb.Text);
+        }
+
+        [Fact]
         public void TheLightDialogAcceptsOnlyABitTagAndItsBrowserListsTheBitTags()
         {
             Form1 form1 = new Form1();
