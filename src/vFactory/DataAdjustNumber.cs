@@ -23,6 +23,7 @@ namespace vFactory
                 yOffset + 2,
                 inputTool.width * Grid.iGridSpacing - 4,
                 inputTool.height * Grid.iGridSpacing - 4);
+            sbBack.Dispose();
 
             // The button image fills the last grid cell of the tool's width.
             inputGraphics.DrawImage(Resources.PlacedButtonRight, xOffset + (inputTool.width-1) * Grid.iGridSpacing, yOffset);

@@ -87,8 +87,7 @@ namespace vFactory {
 
       getColorAL(myData, alElements, alColors, alHeight, iGraphWidth);
 
-      // Heights are only added for values that convert, so alHeight can be shorter than
-      // alElements. Indexing by i then throws or mismatches colours.
+      // getColorAL keeps only the keys whose values convert, each with its colour and height.
       if (alElements.Count > 0 && alHeight.Count > 0) {
         // Lays out n bars of width 2u with gaps of u, where u = width/(3n+1). For example, 3 bars
         // on 140 pixels gives u = 14, so bars are 28 wide with a 14-pixel leading gap. iSpace is
@@ -148,8 +147,9 @@ namespace vFactory {
 
 
     /// <summary>
-    /// Collects configured keys in order from 1 to 6 and appends a clamped pixel height only for
-    /// values that convert. Any exception stops filling, which can leave the lists partly built.
+    /// Collects configured keys in order from 1 to 6 with a clamped pixel height each. A key whose
+    /// value does not convert is taken out again with its colour. Any exception stops filling,
+    /// which can leave the lists partly built.
     /// </summary>
     static public void getColorAL(DataBarGraph inputDBG, ArrayList alElements, ArrayList alColors, ArrayList alHeight, int iWidth) {
       try {
@@ -187,9 +187,14 @@ namespace vFactory {
           float f = -1;
           if (Form1.objectToFloat(((Renrorio.Element)alElements[i]).dtAddress, ((Renrorio.Element)alElements[i]).val, out f)) {
             float fHeight = (f - inputDBG.fMin) / (inputDBG.fMax - inputDBG.fMin) * (float)iWidth;
+            // Equal limits divide by zero: a value at the limit gives NaN and is drawn empty.
             if (fHeight > iWidth) { fHeight = iWidth; }
-            else if (fHeight < 0) { fHeight = 0; }
+            else if (fHeight < 0 || float.IsNaN(fHeight)) { fHeight = 0; }
             alHeight.Add(fHeight);
+          } else {
+            alElements.RemoveAt(i);
+            alColors.RemoveAt(i);
+            i--;
           }
         }
       } catch { }

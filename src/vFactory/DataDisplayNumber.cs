@@ -44,6 +44,7 @@ namespace vFactory
             // The cell interior is cleared with a 2-pixel inset on every side so the tool's border
             // stays visible, and the text is then drawn over it.
             inputGraphics.FillRectangle(eraseBrush, xOffset + 2, yOffset + 2, (inputTool.width * Grid.iGridSpacing) - 4, (inputTool.height * Grid.iGridSpacing) - 4);
+            eraseBrush.Dispose();
 
 			if (inputTool.data != null)
 			{

@@ -202,6 +202,7 @@ namespace vFactory {
       }
 
       fontRenrorio.Dispose();
+      pLightBlue.Dispose();
     }
 
     /// <summary>
@@ -487,6 +488,9 @@ namespace vFactory {
         getCenterLineY(inputGraphics, myData, iHeight, iGraphWidth,
           xOffset + iPadding * 2, yOffset + iPadding * 2 + iGraphWidth, true, false);
       }
+
+      lgb1.Dispose();
+      lgb2.Dispose();
     }
   }
 }

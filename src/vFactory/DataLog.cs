@@ -241,8 +241,9 @@ namespace vFactory
                 {
                     object[] rowInfo = dataTable1.Rows[i].ItemArray;
                     object oAddress = rowInfo[0];
-                    // A row left blank in the grid names no tag.
-                    if (Convert.ToString(oAddress) == "")
+                    // A row left blank in the grid names no tag, and a tag the controller no
+                    // longer has cannot be logged.
+                    if (Convert.ToString(oAddress) == "" || !parentF1.grid1.myConns.dict.ContainsKey((string)oAddress))
                         continue;
                     connection thisConn = parentF1.grid1.myConns.dict[(string)oAddress];
 

@@ -38,7 +38,10 @@ namespace vFactory
             gpBand.AddArc(xOffset + inputTool.width / 2 + (inputTool.width * 3), yOffset + inputTool.width / 2 + (inputTool.width * 3), (inputTool.width) * Grid.iGridSpacing - (inputTool.width * 7), (inputTool.width) * Grid.iGridSpacing - (inputTool.width * 7), fActualStart, fActualSpan);
             gpBand.AddArc(xOffset+ inputTool.width*Grid.iGridSpacing/3, yOffset+ inputTool.width*Grid.iGridSpacing/3, inputTool.width*Grid.iGridSpacing/3, inputTool.width*Grid.iGridSpacing/3, fActualStart + fActualSpan, -fActualSpan);
             gpBand.CloseFigure();
-            inputGraphics.FillPath(new SolidBrush(DrawingMain.getColor(inputColor, bGrayScale)), gpBand);
+            SolidBrush sbBand = new SolidBrush(DrawingMain.getColor(inputColor, bGrayScale));
+            inputGraphics.FillPath(sbBand, gpBand);
+            sbBand.Dispose();
+            gpBand.Dispose();
         }
 
         //draws the pointer onto the meter at the value specified 
@@ -46,6 +49,8 @@ namespace vFactory
         {
             Color cMain = Color.FromArgb(160,160,160);
             Color cFinger = Color.White;
+            SolidBrush sbMain = new SolidBrush(cMain);
+            SolidBrush sbFinger = new SolidBrush(cFinger);
             float fX = (float)inputTool.width * (float)Grid.iGridSpacing / 2 + (float)inputTool.x * (float)Grid.iGridSpacing;
             float fY = (float)inputTool.height * (float)Grid.iGridSpacing / 2 + (float)inputTool.y * (float)Grid.iGridSpacing;
 
@@ -55,8 +60,9 @@ namespace vFactory
             float fRotation = (value - min) * fSpanTotal/(max-min) - (fSpanTotal/2);
             
             // Readings outside min..max, including the -1 error value, pin the needle at the
-            // nearest end stop instead of wrapping round the gauge.
-            if (fRotation < -fSpanTotal/2)
+            // nearest end stop instead of wrapping round the gauge. A reading equal to both limits
+            // gives NaN and rests at the start.
+            if (fRotation < -fSpanTotal/2 || float.IsNaN(fRotation))
             {
                    fRotation = -fSpanTotal/2;
             }
@@ -73,7 +79,7 @@ namespace vFactory
             inputGraphics.RotateTransform(fRotation);
 
             //outer knob
-            inputGraphics.FillEllipse(new SolidBrush(cMain),
+            inputGraphics.FillEllipse(sbMain,
                 -(float)inputTool.width * 4 / 2,
                 -(float)inputTool.width * 4 / 2,
                 inputTool.width * 4f,
@@ -85,32 +91,32 @@ namespace vFactory
             gpOutline.AddLine(-inputTool.width / 4, -(float)inputTool.height * Grid.iGridSpacing / 2 + inputTool.width * 3f, inputTool.width / 4f, -(float)inputTool.height * Grid.iGridSpacing / 2 + inputTool.width * 3f);
             gpOutline.AddLine(inputTool.width * 5f / 4, (float)inputTool.height * Grid.iGridSpacing * 2 / 10, -inputTool.width * 5f / 4, (float)inputTool.height * Grid.iGridSpacing * 2 / 10);
             gpOutline.CloseFigure();
-            inputGraphics.FillPath(new SolidBrush(cMain), gpOutline);
+            inputGraphics.FillPath(sbMain, gpOutline);
 
             //middle indicator
             GraphicsPath gpFinger = new GraphicsPath();
             int iFingerOffset = inputTool.width / 4;
             gpFinger.AddLine(0f, -(float)inputTool.width * Grid.iGridSpacing / 2 + inputTool.width * 3f + iFingerOffset, inputTool.width * 5f / 4 - iFingerOffset, (float)inputTool.height * Grid.iGridSpacing * 2 / 10 - iFingerOffset);
-            gpFinger.AddLine(inputTool.width * 5f / 4 + iFingerOffset, (float)inputTool.height * Grid.iGridSpacing * 2 / 10 - iFingerOffset, -inputTool.width * 5f / 4 + iFingerOffset, (float)inputTool.height * Grid.iGridSpacing * 2 / 10 - iFingerOffset);
+            gpFinger.AddLine(inputTool.width * 5f / 4 - iFingerOffset, (float)inputTool.height * Grid.iGridSpacing * 2 / 10 - iFingerOffset, -inputTool.width * 5f / 4 + iFingerOffset, (float)inputTool.height * Grid.iGridSpacing * 2 / 10 - iFingerOffset);
             gpFinger.CloseFigure();
             
-            inputGraphics.FillPath(new SolidBrush(Color.Black), gpFinger);
+            inputGraphics.FillPath(Brushes.Black, gpFinger);
 
             //middle outline circle
-            inputGraphics.FillEllipse(new SolidBrush(Color.Black),
+            inputGraphics.FillEllipse(Brushes.Black,
                 -(float)inputTool.width * 4 / 2 + inputTool.width / 4f,
                 -(float)inputTool.width * 4 / 2 + inputTool.width / 4f,
                 inputTool.width * 4f - inputTool.width / 2f, inputTool.width * 4f - inputTool.width / 2f);
 
             //middle knob 
-            inputGraphics.FillEllipse(new SolidBrush(cMain),
+            inputGraphics.FillEllipse(sbMain,
                 -(float)inputTool.width * 4 / 4,
                 -(float)inputTool.width * 4 / 4,
                 inputTool.width * 4f / 2,
                 inputTool.width * 4f / 2);
 
             //middle inside circle
-            inputGraphics.FillEllipse(new SolidBrush(cFinger),
+            inputGraphics.FillEllipse(sbFinger,
                 -(float)inputTool.width * 4 / 4 + inputTool.width / 4f,
                 -(float)inputTool.width * 4 / 4 + inputTool.width / 4f,
                 inputTool.width * 4f / 2 - inputTool.width / 2f,
@@ -120,6 +126,11 @@ namespace vFactory
             // same Graphics is not affected.
             inputGraphics.RotateTransform(-fRotation);
             inputGraphics.TranslateTransform(-fX, -fY);
+
+            sbMain.Dispose();
+            sbFinger.Dispose();
+            gpOutline.Dispose();
+            gpFinger.Dispose();
         }
 
         //main add graphics function that draws a meter into the right spot on the panel
@@ -198,32 +209,37 @@ namespace vFactory
                 fLargest = f1;
 
                 //e2 should never be empty, so we can safely assume that band 2 is active if it is not empty
+                f2 = f1;
                 if (string.Compare(((DataMeter)inputTool.data).e2.sAddress, "") != 0)
                 {
                     // iBands records the highest non-empty slot; a gap such as an empty e3 with e4
-                    // set still counts as 4 bands, and the unread f3 stays -1.
+                    // set still counts as 4 bands, and the unread f3 takes f2, so band 3 is empty.
                     iBands = 2;
                     f2 = Form1.immediateToFloat(((DataMeter)inputTool.data).e2);
                     fLargest = f2;
                 }
+                f3 = f2;
                 if (string.Compare(((DataMeter)inputTool.data).e3.sAddress, "") != 0)
                 {
                     iBands = 3;
                     f3 = Form1.immediateToFloat(((DataMeter)inputTool.data).e3);
                     fLargest= f3;
                 }
+                f4 = f3;
                 if (string.Compare(((DataMeter)inputTool.data).e4.sAddress, "") != 0)
                 {
                     iBands = 4;
                     f4 = Form1.immediateToFloat(((DataMeter)inputTool.data).e4);
                     fLargest = f4;
                 }
+                f5 = f4;
                 if (string.Compare(((DataMeter)inputTool.data).e5.sAddress, "") != 0)
                 {
                     iBands = 5;
                     f5 = Form1.immediateToFloat(((DataMeter)inputTool.data).e5);
                     fLargest = f5;
                 }
+                f6 = f5;
                 if (string.Compare(((DataMeter)inputTool.data).e6.sAddress, "") != 0)
                 {
                     iBands = 6;
@@ -237,6 +253,11 @@ namespace vFactory
 
                 //get the multiplier that will change the values so that they match a range of [0-100]
                 float fMult = 100 / (fLargest - fMin);
+                // A last limit equal to the minimum leaves no span to draw bands in.
+                if (fLargest == fMin)
+                {
+                    fMult = 0;
+                }
 
                 //draw the first colored band
                 drawColordArc(inputTool, inputGraphics, xOffset, yOffset, Form1.getBandColor(((DataMeter)inputTool.data).iColor1), 0, 100, 0, (f1 - fMin) * fMult, bGrayScale);
@@ -276,6 +297,8 @@ namespace vFactory
             // The pointer is drawn last so that it sits on top of the bands and the face.
             drawPointer(inputTool, inputGraphics, xOffset, yOffset, min, max, value);
 
+            lgbOuterBorder.Dispose();
+            lgbInnerBorder.Dispose();
         }
     }
 }

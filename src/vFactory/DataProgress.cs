@@ -77,13 +77,19 @@ namespace vFactory
             
             // Multiplying before dividing keeps integer precision; width 208 at 25% gives
             // 200*25/100 = 50.
-            inputGraphics.FillRectangle(new SolidBrush(colorGradientWidget), xOffset + 4, yOffset + 4, (iWidth - 8) * (int)iPercentDone / 100, iHeight - 8);
+            SolidBrush sbWidget = new SolidBrush(colorGradientWidget);
+            inputGraphics.FillRectangle(sbWidget, xOffset + 4, yOffset + 4, (iWidth - 8) * (int)iPercentDone / 100, iHeight - 8);
 
-            inputGraphics.DrawPath(new Pen(backColor, 3), pathA);
-            inputGraphics.DrawPath(new Pen(Color.FromArgb(190 ,190, 190), 2), pathA);
+            Pen penBack = new Pen(backColor, 3);
+            Pen penFrame = new Pen(Color.FromArgb(190 ,190, 190), 2);
+            inputGraphics.DrawPath(penBack, pathA);
+            inputGraphics.DrawPath(penFrame, pathA);
 
             allWhite.Dispose();
             pathA.Dispose();
+            sbWidget.Dispose();
+            penBack.Dispose();
+            penFrame.Dispose();
         }
 
 

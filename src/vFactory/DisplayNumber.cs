@@ -206,7 +206,7 @@ namespace vFactory
 
 		/// <summary>
 		/// The tag is written back to inputDataDisplayNumber. Alignment, timer mode and seconds go
-		/// to gridParent.toolNew.data instead.
+		/// to gridParent.toolNew.data instead, which OK sets to inputDataDisplayNumber when null.
 		/// </summary>
 		public DisplayNumber(DataDisplayNumber inputDataDisplayNumber, Grid gridInput)
 		{
@@ -317,6 +317,9 @@ namespace vFactory
 			if (factoryTagPicker1.tagPicker1.cb.BackColor != ValidTypes.getColor(ValidTypes.myColors.invalid))
 			{
 				DataDisplayNumberParent.eKeyNumber = Element.transferTagPickerDataToElement(factoryTagPicker1.tagPicker1.myTPData);
+				// A tool placed without data takes the data that holds its tag.
+				if (gridParent.toolNew.data == null)
+					gridParent.toolNew.data = DataDisplayNumberParent;
 
 				if (bnLeft.bChecked)
 				{

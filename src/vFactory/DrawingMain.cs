@@ -130,6 +130,8 @@ namespace vFactory
             format.SetMeasurableCharacterRanges(ranges);
             regions = inputGFX.MeasureCharacterRanges(text, font, rect, format);
             rect = regions[0].GetBounds(inputGFX);
+            format.Dispose();
+            regions[0].Dispose();
             return ((int)rect.Right + 1);
         }
 
@@ -197,6 +199,7 @@ namespace vFactory
                 while (width > width_ - 2)
                 {
                     myString = myString.Remove(myString.Length - 1);
+                    gPath.Dispose();
                     gPath = new GraphicsPath();
                     gPath.AddString(myString, fontFamily, 0, 20.0f, new Point(xOffset, yOffset + 4), strFormat);
                     rect = gPath.GetBounds();
@@ -213,6 +216,7 @@ namespace vFactory
             {
                 // recalibrate offset to center
                 int xShift = (width_ - width) / 2 - 3;
+                gPath.Dispose();
                 gPath = new GraphicsPath();
                 gPath.AddString(myString, fontFamily, 0, 20.0f, new Point(xOffset + xShift, yOffset + 4), strFormat);
             }
@@ -226,6 +230,7 @@ namespace vFactory
                 {
                     // remove the first character
                     myString = myString.Remove(0, 1);
+                    gPath.Dispose();
                     gPath = new GraphicsPath();
                     gPath.AddString(myString, fontFamily, 0, 20.0f, new Point(xOffset, yOffset + 4), strFormat);
                     rect = gPath.GetBounds();
@@ -235,6 +240,7 @@ namespace vFactory
                 // Right-aligned so that the padded width ends at the cell edge.
                 int locationX = xOffset + width_ - width;
 
+                gPath.Dispose();
                 gPath = new GraphicsPath();
                 gPath.AddString(myString, fontFamily, 0, 20.0f , new Point(locationX, yOffset + 4), strFormat);
 
@@ -252,6 +258,9 @@ namespace vFactory
                 inputGraphics.FillPath(brush1, gPath);
                 brush1.Dispose(); 
             }
+            gPath.Dispose();
+            fontFamily.Dispose();
+            strFormat.Dispose();
         }
 
 
@@ -267,7 +276,7 @@ namespace vFactory
             int textWidth = getStringWidth(label, myFont, inputGraphics);
             SolidBrush sBrush = new SolidBrush(Color.Black);
             if (txColor == textColor.blue)
-                sBrush = new SolidBrush( Color.FromArgb(0,142,211) );
+                sBrush.Color = Color.FromArgb(0,142,211);
 
 
             if (align == Alignment.left || align == Alignment.center)

@@ -265,7 +265,8 @@ namespace vFactory
 
 		/// <summary>
 		/// Edits stay in the dialog until OK: the tag is written back to inputDataLight, and the
-		/// colour to gridParent.toolNew.data. Cancel writes neither.
+		/// colour to gridParent.toolNew.data, which OK sets to inputDataLight when null. Cancel
+		/// writes neither.
 		/// </summary>
 		public Light(DataLight inputDataLight, Grid gridInput)
 		{
@@ -371,6 +372,9 @@ namespace vFactory
 			if (factoryTagPicker1.tagPicker1.cb.BackColor != ValidTypes.getColor(ValidTypes.myColors.invalid))
 			{
 				DataLightParent.eKeyLight = Element.transferTagPickerDataToElement(factoryTagPicker1.tagPicker1.myTPData);
+				// A tool placed without data takes the data that holds its tag.
+				if (gridParent.toolNew.data == null)
+					gridParent.toolNew.data = DataLightParent;
 
 				if (bnRed.bChecked)
 				{

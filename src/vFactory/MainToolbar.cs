@@ -90,6 +90,8 @@ namespace vFactory
             // Each group starts 2 pixels after the previous one's right edge.
             iX += iW + 2;
             iW = 208;
+            p.Dispose();
+            tab.Dispose();
             p = Form1.getRoundedRectangle(iX, iY, 8, iW, iH);
             e.Graphics.FillPath(brush, p);
             tab = getBottomRoundedRectangle(iX, iHB, 8, iW, iHBS);
@@ -105,6 +107,8 @@ namespace vFactory
 
             iX += iW + 2;
             iW = 98;
+            p.Dispose();
+            tab.Dispose();
             p = Form1.getRoundedRectangle(iX, iY, 8, iW, iH);
             e.Graphics.FillPath(brush, p);
             tab = getBottomRoundedRectangle(iX, iHB, 8, iW, iHBS);
@@ -116,6 +120,8 @@ namespace vFactory
 
             iX += iW + 2;
             iW = 166;
+            p.Dispose();
+            tab.Dispose();
             p = Form1.getRoundedRectangle(iX, iY, 8, iW, iH);
             e.Graphics.FillPath(brush, p);
             tab = getBottomRoundedRectangle(iX, iHB, 8, iW, iHBS);
@@ -124,6 +130,12 @@ namespace vFactory
             lbl = "Adjust Data";
             ix = (int)((iX) + (iW / 2) - (e.Graphics.MeasureString(lbl, fontLabel).Width / 2));
             e.Graphics.DrawString(lbl, fontLabel, Brushes.Black, ix, iTextOffsetY);
+
+            p.Dispose();
+            tab.Dispose();
+            brush.Dispose();
+            brush2.Dispose();
+            pen.Dispose();
         }
     }
 }

@@ -19,5 +19,18 @@ namespace vFactory
         public bool bFormOK = false;
         public ArrayList alTags = new ArrayList();
         public ArrayList alJobs = new ArrayList();
+
+        /// <summary>
+        /// A copy with lists of its own, which the Recipe dialog can change and refill.
+        /// </summary>
+        public static RecipeData transferDataOnly(RecipeData input)
+        {
+            RecipeData copy = new RecipeData();
+            copy.sName = input.sName;
+            copy.sJob = input.sJob;
+            copy.alTags.AddRange(input.alTags);
+            copy.alJobs.AddRange(input.alJobs);
+            return copy;
+        }
     }
 }

@@ -68,8 +68,8 @@ namespace vFactory
                
         private void updateGrid()
         {
-            // Rebuilt in list order, so grid row i is alLocalRecipes[i]; the click handler indexes
-            // the list by row number.
+            // Rebuilt in list order, so table row i is alLocalRecipes[i]; the click handler finds
+            // the table row behind the clicked grid row, which a sort may have moved.
             dataTable1.Clear();
             for (int i = 0; i < alLocalRecipes.Count; i++)
             {
@@ -86,28 +86,31 @@ namespace vFactory
             // RowIndex is -1 for a header click, so header clicks do nothing.
             if (e.RowIndex >= 0 && e.RowIndex < dataTable1.Rows.Count)
             {
+                int iRecipe = dataTable1.Rows.IndexOf(((DataRowView)dataGridView1.Rows[e.RowIndex].DataBoundItem).Row);
                 // Column 0 is the recipe name button and opens the editor; any other column is the
                 // Delete button.
                 if (e.ColumnIndex == 0)
                 {
-                    RecipeData rdLocal = (RecipeData)alLocalRecipes[e.RowIndex];
+                    // The editor works on a copy, so Cancel on this list also drops its edits.
+                    RecipeData rdLocal = RecipeData.transferDataOnly((RecipeData)alLocalRecipes[iRecipe]);
                     Recipe recipeForm = new Recipe(parentF1, rdLocal);
                     recipeForm.ShowDialog();
+                    recipeForm.Dispose();
                     // The row is refreshed only when bFormOK is true after the dialog closes.
                     if (rdLocal.bFormOK == true)
                     {
-                        alLocalRecipes[e.RowIndex] = rdLocal;
+                        alLocalRecipes[iRecipe] = rdLocal;
                         updateGrid();
                     }
                 }
                 else
                 {
-                    RecipeData rdLocal = (RecipeData)alLocalRecipes[e.RowIndex];
+                    RecipeData rdLocal = (RecipeData)alLocalRecipes[iRecipe];
                     string sCurrentName = rdLocal.sName;
                     DialogResult dr = MessageBox.Show("Delete " + sCurrentName + "?", "Delete " + sCurrentName + "?", MessageBoxButtons.YesNo);
                     if (dr == DialogResult.Yes)
                     {
-                        alLocalRecipes.RemoveAt(e.RowIndex);
+                        alLocalRecipes.RemoveAt(iRecipe);
                         updateGrid();
                     }
                 }
@@ -119,6 +122,7 @@ namespace vFactory
             RecipeData rdLocal = new RecipeData();
             Recipe recipeForm = new Recipe(parentF1, rdLocal);
             recipeForm.ShowDialog();
+            recipeForm.Dispose();
             // A new recipe joins the list only when bFormOK is true; otherwise it is dropped.
             if (rdLocal.bFormOK == true)
             {

@@ -85,6 +85,18 @@ namespace vFactory.Tests
         }
 
         [Fact]
+        public void OKOnAKeptLogPassesOverATagTheControllerNoLongerHas()
+        {
+            Form1 form1 = new Form1();
+            form1.grid1.myConns.dict.Add("Level", new connection { dataType = dataTypes._i16, dataSource = dataSources.register });
+            DataLogData data = log(Path.Combine(folder(), "g.csv"), 1, false, "Gone", "Level");
+            data.sName = "Plant";
+            Ui.withDialogs(() => Ui.call(form1, "miDataLog_Click", new ToolStripMenuItem { Tag = data }, EventArgs.Empty), f => Ui.ok(f));
+            Assert.True(data.bFormOK);
+            Assert.Equal("Level", ((Element)Assert.Single(data.alElements)).sAddress);
+        }
+
+        [Fact]
         public void ANewLogIsKeptOnlyOnceItHasANameAndAFile()
         {
             Form1 form1 = new Form1();

@@ -101,6 +101,26 @@ namespace vFactory.Tests
         }
     
         [Fact]
+        public void TheLightAndNumberDialogsGiveAToolWithoutDataTheirOwn()
+        {
+            using (Page page = new Page())
+            {
+                Grid grid = page.form1.grid1;
+                grid.toolNew = Tool.setDefaults(ButtonToolbar.ButtonType.Light);
+                DataLight light = new DataLight();
+                Ui.withDialogs(() => new Light(light, grid).ShowDialog(), f => { fill(ButtonToolbar.ButtonType.Light, f); Ui.ok(f); });
+                Assert.Same(light, grid.toolNew.data);
+                Assert.Equal("Start", light.eKeyLight.sAddress);
+
+                grid.toolNew = Tool.setDefaults(ButtonToolbar.ButtonType.DisplayNumber);
+                DataDisplayNumber number = new DataDisplayNumber();
+                Ui.withDialogs(() => new DisplayNumber(number, grid).ShowDialog(), f => { fill(ButtonToolbar.ButtonType.DisplayNumber, f); Ui.ok(f); });
+                Assert.Same(number, grid.toolNew.data);
+                Assert.Equal(DrawingMain.Alignment.center, number.align);
+            }
+        }
+
+        [Fact]
         public void CancelDropsTheNewTool()
         {
             using (Page page = new Page())

@@ -51,20 +51,28 @@ namespace vFactory.Tests
                 Assert.Equal("Fast", fast.sName);
                 Assert.Equal(new object[] { "8", "40" }, fast.alValues.ToArray());
 
+                // Sorted by its header, the list shows Another above Speeds; Speeds is edited and
+                // Another deleted, then Cancel drops both changes.
+                RecipeData another = new RecipeData();
+                another.sName = "Another";
+                page.form1.alRecipeData.Add(another);
+                string sEdited = null;
                 Ui.withDialogs(() => new Recipe_List(page.form1).ShowDialog(),
                     list =>
                     {
                         DataGridView grid = Ui.field<DataGridView>(list, "dataGridView1");
-                        Ui.call(list, "dataGridView1_CellMouseClick", grid, new DataGridViewCellMouseEventArgs(0, 0, 1, 1, new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0)));
+                        grid.Sort(grid.Columns[0], System.ComponentModel.ListSortDirection.Ascending);
+                        Ui.call(list, "dataGridView1_CellMouseClick", grid, new DataGridViewCellMouseEventArgs(0, 1, 1, 1, new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0)));
                         Ui.call(list, "dataGridView1_CellMouseClick", grid, new DataGridViewCellMouseEventArgs(1, 0, 1, 1, new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0)));
-                        Assert.Equal(0, Ui.field<DataTable>(list, "dataTable1").Rows.Count);
+                        Assert.Equal("Speeds", Assert.Single(Ui.field<DataTable>(list, "dataTable1").Select())[0]);
                         Ui.cancel(list);
                     },
-                    recipe => { fill(recipe, "Speeds", new object[] { "Slow", "3", "11" }); Ui.ok(recipe); },
+                    recipe => { sEdited = Ui.field<TextBox>(recipe, "tbName").Text; fill(recipe, "Speeds", new object[] { "Slow", "3", "11" }); Ui.ok(recipe); },
                     question => { question.DialogResult = DialogResult.Yes; });
-                Assert.Same(saved, Assert.Single(page.form1.alRecipeData));
+                Assert.Equal("Speeds", sEdited);
+                Assert.Equal(new object[] { saved, another }, page.form1.alRecipeData.ToArray());
                 Assert.Equal(2, saved.alJobs.Count);
-                Assert.Equal("3", ((RecipeData.Job)saved.alJobs[0]).alValues[0]);
+                Assert.Equal("2", ((RecipeData.Job)saved.alJobs[0]).alValues[0]);
             }
         }
 
@@ -85,6 +93,7 @@ namespace vFactory.Tests
                         fill(recipe, "New", new object[] { "Fast", "70000", "40" });
                         Ui.ok(recipe);
                         Assert.True(recipe.Visible);
+                        Ui.press(recipe, "panelHelp");
                         Ui.cancel(recipe);
                     },
                     box => { sMessage1 = Ui.message(box); box.Close(); },

@@ -47,6 +47,20 @@ namespace vFactory.Tests
         }
 
         [Fact]
+        public void ABarGraphDrawsTheBarsOfTheValuesReadInTheirColours()
+        {
+            using (Page page = new Page())
+            {
+                Tool bars = GridTests.place(page, ButtonToolbar.ButtonType.BarGraph, 0, 0);
+                Element eSpeed = Ui.field<Element>(bars.data, "eKey2");
+                eSpeed.sAddress = "Speed";
+                eSpeed.dtAddress = dataTypes._i16;
+                eSpeed.val = (short)50;
+                Assert.Equal(Color.FromArgb(0, 113, 187), pixel(page.form1.grid1, 40, 54));
+            }
+        }
+
+        [Fact]
         public void RunNeedsAConnection()
         {
             Form1 form1 = new Form1();
