@@ -7,7 +7,6 @@ using System.Management;
 using System.Globalization;
 using System.Net.Sockets;
 using Renrorio;
-using conn = Renrorio.connection;
 
 namespace Renrorio
 {
@@ -49,7 +48,7 @@ namespace Renrorio
         /// </summary>
         public static connection convertT_TypeToConnection(byte[] inputByteArray, ref string sName, bool bFromReadTagnameMessage)
         {
-            conn conn = new conn();
+            connection conn = new connection();
             // The name occupies bytes 9 to 24 and is padded with spaces; every space is dropped,
             // so a name with an embedded space comes back joined.
             for (int i = 0; i < 16; ++i)
@@ -58,14 +57,12 @@ namespace Renrorio
                 if (ch != ' ')
                     sName += ch;
             }
-            string.Compare(sName, "mode");
-            dictionaryConnections newConnections = new dictionaryConnections();
             // The high nibble of byte 25 carries the data type; the codes 0, 16, 32, 48, 64 and 80
             // mirror those written by convertDataTypeToT_Type.
-            byte b1 = (byte)((uint)inputByteArray[25] & 240U);
+            byte byTypeNibble = (byte)(inputByteArray[25] & 240);
             // An unlisted high nibble leaves dataType at its default enum value rather than
             // failing.
-            switch (b1)
+            switch (byTypeNibble)
             {
                 case 0:
                     conn.dataType = dataTypes._bit;
@@ -90,9 +87,8 @@ namespace Renrorio
             // low nibble here, byte 26 low nibble otherwise.
             if (bFromReadTagnameMessage)
             {
-                byte num7 = (byte)((uint)inputByteArray[25] & 15U);
-                byte num8 = num7;
-                switch (num8)
+                byte byLayout = (byte)(inputByteArray[25] & 15);
+                switch (byLayout)
                 {
                     case 6:
                     case 7:
@@ -102,12 +98,12 @@ namespace Renrorio
                         // Byte 25 low nibble 6 to 9 marks an array; bytes 27-28 then hold a
                         // big-endian start index and bytes 31-32 the element count, e.g. 0x00,0x0A
                         // gives 10.
-                        conn.index = (ushort)((int)inputByteArray[27] * 256 + (int)inputByteArray[28]);
-                        conn.iArraySize = (int)inputByteArray[31] * 256 + (int)inputByteArray[32];
+                        conn.index = (ushort)(inputByteArray[27] * 256 + inputByteArray[28]);
+                        conn.iArraySize = inputByteArray[31] * 256 + inputByteArray[32];
                         break;
                     default:
-                        conn.index = (ushort)((int)inputByteArray[27] * 256 + (int)inputByteArray[28]);
-                        conn.mask = (ushort)((int)inputByteArray[29] * 256 + (int)inputByteArray[30]);
+                        conn.index = (ushort)(inputByteArray[27] * 256 + inputByteArray[28]);
+                        conn.mask = (ushort)(inputByteArray[29] * 256 + inputByteArray[30]);
                         break;
                 }
             }
@@ -115,41 +111,37 @@ namespace Renrorio
             {
                 // In this layout a low nibble of 2 marks an array, and bytes 27-28 are the element
                 // count instead of the index.
-                byte b2 = (byte)((uint)inputByteArray[26] & 15U);
-                byte b3 = b2;
-                if (b3 == (byte)2)
+                byte byLayout = (byte)(inputByteArray[26] & 15);
+                if (byLayout == 2)
                 {
                     conn.bIsArray = true;
-                    conn.iArraySize = (int)inputByteArray[27] * 256 + (int)inputByteArray[28];
+                    conn.iArraySize = inputByteArray[27] * 256 + inputByteArray[28];
                 }
                 else
                 {
                     // Index and mask are big-endian 16-bit values, e.g. bytes 0x01,0x02 give 258.
-                    conn.index = (ushort)((int)inputByteArray[27] * 256 + (int)inputByteArray[28]);
-                    conn.mask = (ushort)((int)inputByteArray[29] * 256 + (int)inputByteArray[30]);
+                    conn.index = (ushort)(inputByteArray[27] * 256 + inputByteArray[28]);
+                    conn.mask = (ushort)(inputByteArray[29] * 256 + inputByteArray[30]);
                 }
             }
             // Byte 35 flags: bit 0x40 clear means register; when set, bit 0x20 picks input over
             // output; bit 0x80 marks remote writable.
-            byte num9 = inputByteArray[35];
-            byte num10 = (byte)((uint)num9 & 64U);
-            byte num11 = (byte)((uint)num9 & 32U);
-            byte num12 = (byte)((uint)num9 & 128U);
-            if ((int)num10 == 0)
+            byte byFlags = inputByteArray[35];
+            if ((byFlags & 64) == 0)
                 conn.dataSource = dataSources.register;
-            else if ((int)num11 == 0)
+            else if ((byFlags & 32) == 0)
             {
                 conn.dataSource = dataSources.output;
                 // Byte 36 holds the pin number only for input and output tags; register tags keep
                 // iPin at -1.
-                conn.iPin = (int)inputByteArray[36];
+                conn.iPin = inputByteArray[36];
             }
             else
             {
                 conn.dataSource = dataSources.input;
-                conn.iPin = (int)inputByteArray[36];
+                conn.iPin = inputByteArray[36];
             }
-            if ((int)num12 == 128)
+            if ((byFlags & 128) == 128)
                 conn.bRemoteWritable = true;
             return conn;
         }
@@ -197,7 +189,7 @@ namespace Renrorio
         /// </summary>
         public static bool getIsValidTagOrNewTag(ValidTypes inputTypes, string sInput, dictionaryConnections inputDictConn, ref ValidTypes.myErrors myError, ref dataSources inputSource, ref dataTypes inputType)
         {
-            conn conn = new conn();
+            connection conn = new connection();
             if (inputDictConn.dict.ContainsKey(sInput))
             {
                 conn = inputDictConn.GetConn(sInput);
@@ -206,32 +198,32 @@ namespace Renrorio
             {
                 return getNewTagFormatValid(sInput, ref myError, inputTypes, ref inputSource);
             }
-            bool flag1 = false;
-            // Types not listed here, such as symbol or blank, leave flag1 false and so are always
-            // rejected.
+            bool bTypeAllowed = false;
+            // Types not listed here, such as symbol or blank, leave bTypeAllowed false and so are
+            // always rejected.
             switch (conn.dataType)
             {
                 case dataTypes._bit:
-                    flag1 = inputTypes.allowBit;
+                    bTypeAllowed = inputTypes.allowBit;
                     break;
                 case dataTypes._char:
-                    flag1 = inputTypes.allowChar;
+                    bTypeAllowed = inputTypes.allowChar;
                     break;
                 case dataTypes._float:
-                    flag1 = inputTypes.allowFloat;
+                    bTypeAllowed = inputTypes.allowFloat;
                     break;
                 case dataTypes._i16:
-                    flag1 = inputTypes.allowI16;
+                    bTypeAllowed = inputTypes.allowI16;
                     break;
                 case dataTypes._i32:
-                    flag1 = inputTypes.allowI32;
+                    bTypeAllowed = inputTypes.allowI32;
                     break;
                 case dataTypes._ui16:
-                    flag1 = inputTypes.allowUI16;
+                    bTypeAllowed = inputTypes.allowUI16;
                     break;
             }
-            bool flag2 = ValidTypes.getIsDataCategoriesValid(conn.dataSource, inputTypes.allowedDataCategories);
-            if (!flag1 || !flag2)
+            bool bCategoryAllowed = ValidTypes.getIsDataCategoriesValid(conn.dataSource, inputTypes.allowedDataCategories);
+            if (!bTypeAllowed || !bCategoryAllowed)
             {
                 myError = ValidTypes.myErrors.type;
                 return false;
@@ -274,35 +266,34 @@ namespace Renrorio
         /// </summary>
         public static byte convertDataTypeToT_Type(Element inputElement, dictionaryConnections inputDictConns, bool bGlobal)
         {
-            byte num = (byte)0;
+            byte byType = 0;
             connection conn = inputDictConns.GetConn(inputElement.sAddress);
             switch (conn.dataType)
             {
                 case dataTypes._bit:
-                    num |= (byte)0;
+                    byType |= 0;
                     break;
                 case dataTypes._char:
-                    num |= (byte)16;
+                    byType |= 16;
                     break;
                 case dataTypes._ui16:
-                    num |= (byte)32;
+                    byType |= 32;
                     break;
                 case dataTypes._i16:
-                    num |= (byte)48;
+                    byType |= 48;
                     break;
                 case dataTypes._i32:
-                    num |= (byte)64;
+                    byType |= 64;
                     break;
                 case dataTypes._float:
-                    num |= (byte)80;
+                    byType |= 80;
                     break;
             }
             if (conn.bPassedByRef)
             {
                 // A by-reference tag takes 14 regardless of array or source, so this check has to
                 // come first.
-                byte num2 = (byte)14;
-                return (byte)((uint)num | (uint)num2);
+                return (byte)(byType | 14);
             }
             if (Element.getIsArray(inputElement, inputDictConns))
             {
@@ -313,34 +304,34 @@ namespace Renrorio
                 {
                     if (inputDictConns.dict.ContainsKey(inputElement.sIndex))
                     {
-                        num = (byte)((uint)num | 7U);
+                        byType |= 7;
                     }
                     else
                     {
-                        num |= (byte)6;
+                        byType |= 6;
                     }
                 }
                 else if (inputDictConns.dict.ContainsKey(inputElement.sIndex))
                 {
-                    num |= (byte)9;
+                    byType |= 9;
                 }
                 else
                 {
-                    num |= (byte)8;
+                    byType |= 8;
                 }
-                return num;
+                return byType;
             }
             // The order matters: input, output and register sources return here before the
             // bIsArray branch below, so that branch is reached only for other sources.
             if (conn.dataSource == dataSources.input || conn.dataSource == dataSources.output || (conn.dataSource == dataSources.register && bGlobal))
             {
-                num |= (byte)1;
-                return num;
+                byType |= 1;
+                return byType;
             }
             if (conn.dataSource == dataSources.register && !bGlobal)
             {
-                num |= (byte)5;
-                return num;
+                byType |= 5;
+                return byType;
             }
             if (conn.bIsArray)
             {
@@ -351,90 +342,90 @@ namespace Renrorio
                     // value of each pair.
                     if (conn2.dataType == dataTypes._ui16)
                     {
-                        num |= (byte)6;
-                        return num;
+                        byType |= 6;
+                        return byType;
                     }
-                    num |= (byte)7;
-                    return num;
+                    byType |= 7;
+                    return byType;
                 }
                 if (conn2.dataType == dataTypes._ui16)
                 {
-                    num |= (byte)8;
-                    return num;
+                    byType |= 8;
+                    return byType;
                 }
-                num |= (byte)9;
-                return num;
+                byType |= 9;
+                return byType;
             }
             if (conn.dataSource == dataSources.temporary)
             {
-                num |= (byte)15;
-                return num;
+                byType |= 15;
+                return byType;
             }
             // 255 reports that no encoding applies, for example an immediate or system source.
-            return (byte)255;
+            return 255;
         }
 
         public static string getDataSourcesString(dataSources inputSource)
         {
-            string str = "";
+            string sReturn = "";
             switch (inputSource)
             {
                 case dataSources.input:
-                    str = "input";
+                    sReturn = "input";
                     break;
                 case dataSources.immediate:
-                    str = "immediate";
+                    sReturn = "immediate";
                     break;
                 case dataSources.output:
-                    str = "output";
+                    sReturn = "output";
                     break;
                 case dataSources.register:
-                    str = "register";
+                    sReturn = "register";
                     break;
                 case dataSources.system:
-                    str = "system";
+                    sReturn = "system";
                     break;
                 case dataSources.temporary:
-                    str = "temporary";
+                    sReturn = "temporary";
                     break;
             }
-            return str;
+            return sReturn;
         }
 
         public static string getDataTypesString(dataTypes inputType)
         {
-            string str = "";
+            string sReturn = "";
             switch (inputType)
             {
                 case dataTypes._bit:
-                    str = "Bit";
+                    sReturn = "Bit";
                     break;
                 case dataTypes._blank:
-                    str = "Blank";
+                    sReturn = "Blank";
                     break;
                 case dataTypes._char:
-                    str = "Char";
+                    sReturn = "Char";
                     break;
                 case dataTypes._float:
-                    str = "Float";
+                    sReturn = "Float";
                     break;
                 case dataTypes._i16:
-                    str = "I16";
+                    sReturn = "I16";
                     break;
                 case dataTypes._i32:
-                    str = "I32";
+                    sReturn = "I32";
                     break;
                 case dataTypes._none:
-                    str = "None";
+                    sReturn = "None";
                     break;
                 case dataTypes._symbol:
-                    str = "Symbol";
+                    sReturn = "Symbol";
                     break;
                 case dataTypes._ui16:
-                    str = "UI16";
+                    sReturn = "UI16";
                     break;
             }
-            return str;
+            return sReturn;
         }
 
         /// <summary>
@@ -444,10 +435,10 @@ namespace Renrorio
         /// </summary>
         public static bool getDataTypesStringIsAutoAssignedIO(string inputString, int iTo, ref string sNewPinKey)
         {
-            string[] strArray = inputString.Split('_');
-            if (strArray.Count<string>() != 3)
+            string[] sParts = inputString.Split('_');
+            if (sParts.Length != 3)
                 return false;
-            switch (strArray[0])
+            switch (sParts[0])
             {
                 case "OutI16":
                 case "OutI32":
@@ -459,7 +450,7 @@ namespace Renrorio
                 case "OutBit":
                 case "InUI16":
                 case "OutUI16":
-                    sNewPinKey = strArray[0] + "_" + iTo.ToString() + "_" + strArray[2];
+                    sNewPinKey = sParts[0] + "_" + iTo.ToString() + "_" + sParts[2];
                     return true;
                 default:
                     return false;
@@ -592,8 +583,8 @@ namespace Renrorio
             dictPermanent.dict.Clear();
             foreach (KeyValuePair<string, connection> keyValuePair in dictTemp.dict)
             {
-                connection connection = transferConnDataOnly(keyValuePair.Value);
-                dictPermanent.dict.Add(keyValuePair.Key, connection);
+                connection connCopy = transferConnDataOnly(keyValuePair.Value);
+                dictPermanent.dict.Add(keyValuePair.Key, connCopy);
             }
             dictPermanent.alRemoteConnections.Clear();
             for (int index = 0; index < dictTemp.alRemoteConnections.Count; ++index)
@@ -661,15 +652,15 @@ namespace Renrorio
         /// </summary>
         public static dictionaryConnections transferDictConnsDataOnly(dictionaryConnections inputDictConns)
         {
-            dictionaryConnections dictionaryConnections = new dictionaryConnections();
+            dictionaryConnections dictCopy = new dictionaryConnections();
             foreach (KeyValuePair<string, connection> keyValuePair in inputDictConns.dict)
             {
-                connection connection = transferConnDataOnly(keyValuePair.Value);
-                dictionaryConnections.dict.Add(keyValuePair.Key, connection);
+                connection connCopy = transferConnDataOnly(keyValuePair.Value);
+                dictCopy.dict.Add(keyValuePair.Key, connCopy);
             }
             for (int index = 0; index < inputDictConns.alRemoteConnections.Count; ++index)
-                dictionaryConnections.alRemoteConnections.Add(remoteConnection.transferDataOnly((remoteConnection)inputDictConns.alRemoteConnections[index]));
-            return dictionaryConnections;
+                dictCopy.alRemoteConnections.Add(remoteConnection.transferDataOnly((remoteConnection)inputDictConns.alRemoteConnections[index]));
+            return dictCopy;
         }
 
         /// <summary>
