@@ -7,7 +7,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Globalization;
 using System.Net;
-using System.Threading;
 using System.Windows.Forms;
 using vFactory.Properties;
 
@@ -25,10 +24,6 @@ public class tagPicker : UserControl
 
     public static Pen myBorderPen = new(Color.FromArgb(255, 255, 255), 26);
     public static Pen myPen = new(Color.FromArgb(235, 233, 237), 24);
-
-    private delegateUpdateTag updateTagHandler;
-
-    private delegateTextAltered textAlteredHandler;
 
     public bool bTextHasEnteredComboBox = false;
 
@@ -162,7 +157,7 @@ public class tagPicker : UserControl
         bn.Size = new Size(43, 27);
         bn.TabIndex = 31;
         bn.MouseLeave += bn_MouseLeave;
-        bn.Paint += panel1_Paint;
+        bn.Paint += bn_Paint;
         bn.MouseDown += bn_MouseDown;
         bn.MouseUp += bn_MouseUp;
         bn.MouseEnter += bn_MouseEnter;
@@ -279,64 +274,9 @@ public class tagPicker : UserControl
     }
 
 
-    public event delegateUpdateTag eventUpdateTag
-    {
-        add
-        {
-            // Lock-free subscribe: if another thread replaced the handler between the read and
-            // CompareExchange, the loop retries with the newer delegate so no subscription is
-            // lost.
-            var eh = updateTagHandler;
-            delegateUpdateTag ehOld;
-            do
-            {
-                ehOld = eh;
-                var ehNew = (delegateUpdateTag)Delegate.Combine(ehOld, value);
-                eh = Interlocked.CompareExchange(ref updateTagHandler, ehNew, ehOld);
-            } while (eh != ehOld);
-        }
+    public event delegateUpdateTag eventUpdateTag;
 
-        remove
-        {
-            // Same retry loop as add, using Delegate.Remove; removing a handler that was never
-            // added leaves the list unchanged.
-            var eh = updateTagHandler;
-            delegateUpdateTag ehOld;
-            do
-            {
-                ehOld = eh;
-                var ehNew = (delegateUpdateTag)Delegate.Remove(ehOld, value);
-                eh = Interlocked.CompareExchange(ref updateTagHandler, ehNew, ehOld);
-            } while (eh != ehOld);
-        }
-    }
-
-    public event delegateTextAltered eventTextAltered
-    {
-        add
-        {
-            var eh = textAlteredHandler;
-            delegateTextAltered ehOld;
-            do
-            {
-                ehOld = eh;
-                var ehNew = (delegateTextAltered)Delegate.Combine(ehOld, value);
-                eh = Interlocked.CompareExchange(ref textAlteredHandler, ehNew, ehOld);
-            } while (eh != ehOld);
-        }
-
-        remove
-        {
-            var eh = textAlteredHandler;
-            delegateTextAltered ehOld;
-            do
-            {
-                ehOld = eh;
-                var ehNew = (delegateTextAltered)Delegate.Remove(ehOld, value);
-                eh = Interlocked.CompareExchange(ref textAlteredHandler, ehNew, ehOld);
-            } while (eh != ehOld);
-        }
-    }
+    public event delegateTextAltered eventTextAltered;
 
     private void bn_Click(object sender, EventArgs e)
     {
@@ -382,11 +322,11 @@ public class tagPicker : UserControl
         {
             // Changing the combo box BackColor can disturb layout, so this control's size and the
             // combo box size are saved first and put back afterwards.
-            var sizeCB = Size;
-            var sizeBn = cb.Size;
+            var sizePicker = Size;
+            var sizeCB = cb.Size;
             cb.BackColor = ValidTypes.addressColor(myTPData, bOptional);
-            Size = sizeCB;
-            cb.Size      = sizeBn;
+            Size = sizePicker;
+            cb.Size      = sizeCB;
         }
 
         if (bAllowErrorMessageUpdate)
@@ -408,7 +348,7 @@ public class tagPicker : UserControl
         // Avoids doing at "Leave" since bn.Text is already being
         //    recalc'ed here.  Now just have to have this event in here.
         if (bThrowTextAlteredEvents)
-            textAlteredHandler(cb.Text);
+            eventTextAltered(cb.Text);
 
         // The button text is rebuilt on every pass, so it stays empty while the address is in
         // error and the button draws its image instead.
@@ -519,7 +459,7 @@ public class tagPicker : UserControl
 
         // Subscribers are told about the final text on every commit, including a cleared text
         // after cancel.
-        updateTagHandler?.Invoke(this, cb.Text.ToString());
+        eventUpdateTag?.Invoke(this, cb.Text.ToString());
 
         bn.Refresh();
 
@@ -892,7 +832,7 @@ public class tagPicker : UserControl
         iCursorPositionBeforeLostFocus = cb.SelectionStart;
     }
 
-    private void panel1_Paint(object sender, PaintEventArgs e)
+    private void bn_Paint(object sender, PaintEventArgs e)
     {
         if (cb.Visible)
         {
@@ -968,10 +908,10 @@ public class tagPicker : UserControl
         if (iCursorPos != -1 && iCursorPositionBeforeLostFocus > iCursorPos)
             bTextEditingRightFromBracket = true;
 
-        var a2 = new Addresses(dictParent, ref myTPData, false, true, bGlobal,
-                               bTextEditingRightFromBracket, bFromForm, ipModule);
+        var addressBrowser = new Addresses(dictParent, ref myTPData, false, true, bGlobal,
+                                           bTextEditingRightFromBracket, bFromForm, ipModule);
 
-        a2.ShowDialog();
+        addressBrowser.ShowDialog();
 
         // The browser edits myTPData by reference, so its result is copied out before the text is
         // rebuilt.
@@ -1000,7 +940,7 @@ public class tagPicker : UserControl
 
         adjustErrorStatus();
 
-        updateTagHandler?.Invoke(this, cb.Text.ToString());
+        eventUpdateTag?.Invoke(this, cb.Text.ToString());
 
         Refresh();
     }
