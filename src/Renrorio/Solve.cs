@@ -355,7 +355,7 @@ namespace Renrorio
                             // Convert.ToSingle uses the current culture, unlike the en-US hex
                             // parsing above; if it fails the bytes stay 0.
                             fTemp = Convert.ToSingle(eInput.sAddress);
-                            vFactory.Form1.seperateFloatIntoFourBytes((float)fTemp, ref byIndexOrImmediateLowUpper, ref byIndexOrImmediateLowLower, ref byMaskOrImmediateHighUpper, ref byMaskOrImmediateHighLower);
+                            vFactory.Form1.seperateFloatIntoFourBytes(fTemp, ref byIndexOrImmediateLowUpper, ref byIndexOrImmediateLowLower, ref byMaskOrImmediateHighUpper, ref byMaskOrImmediateHighLower);
                         }
                         catch { }
                         break;

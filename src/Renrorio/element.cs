@@ -194,7 +194,7 @@ namespace Renrorio
                                 Int16 iTemp;
                                 if (Int16.TryParse(e.val.ToString(), out iTemp))
                                 {
-                                    iTemp = (Int16)((Int16)iTemp / Units.getUnitToMs(inputTimeUnit));
+                                    iTemp = (Int16)(iTemp / Units.getUnitToMs(inputTimeUnit));
                                     return string.Format("0x{0:X}", iTemp);
                                 }
                                 break;
@@ -202,7 +202,7 @@ namespace Renrorio
                                 UInt16 uiTemp;
                                 if (UInt16.TryParse(e.val.ToString(), out uiTemp))
                                 {
-                                    uiTemp = (UInt16)((UInt16)uiTemp / Units.getUnitToMs(inputTimeUnit));
+                                    uiTemp = (UInt16)(uiTemp / Units.getUnitToMs(inputTimeUnit));
                                     return string.Format("0x{0:X}", uiTemp);
                                 }
                                 break;
@@ -227,7 +227,7 @@ namespace Renrorio
                 // fall through to Int32.
                 if (UInt16.TryParse(sAddress, out uiTemp))
                 {
-                    uiTemp = (UInt16)((UInt16)uiTemp / Units.getUnitToMs(inputTimeUnit));
+                    uiTemp = (UInt16)(uiTemp / Units.getUnitToMs(inputTimeUnit));
                     return string.Format("0x{0:X}", uiTemp);
                 }
                 Int32 iTemp32;

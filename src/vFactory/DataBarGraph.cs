@@ -132,10 +132,10 @@ namespace vFactory {
 
           SolidBrush sb = new SolidBrush(DrawingMain.getColor(eColor, bGrayScale));
           inputGraphics.FillRectangle(Brushes.Black, iXPosToDrawFrom + iBarWidth + (iSpace + iBarWidth) * i,
-            yOffset + (inputTool.width * Grid.iGridSpacing + iGraphWidth) / 2 - (float)fHeight,
-            iSpace, (float)fHeight);
+            yOffset + (inputTool.width * Grid.iGridSpacing + iGraphWidth) / 2 - fHeight,
+            iSpace, fHeight);
           inputGraphics.FillRectangle(sb, iXPosToDrawFrom + iBarWidth + (iSpace + iBarWidth) * i + iSpace / 10,
-            yOffset + (inputTool.width * Grid.iGridSpacing + iGraphWidth) / 2 - (float)fHeight + iSpace / 10, iSpace - ((2 * iSpace) / 10), (float)fHeight - ((iSpace) / 10));
+            yOffset + (inputTool.width * Grid.iGridSpacing + iGraphWidth) / 2 - fHeight + iSpace / 10, iSpace - ((2 * iSpace) / 10), fHeight - ((iSpace) / 10));
           sb.Dispose();
         }
 

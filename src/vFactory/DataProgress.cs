@@ -78,7 +78,7 @@ namespace vFactory
             // Multiplying before dividing keeps integer precision; width 208 at 25% gives
             // 200*25/100 = 50.
             SolidBrush sbWidget = new SolidBrush(colorGradientWidget);
-            inputGraphics.FillRectangle(sbWidget, xOffset + 4, yOffset + 4, (iWidth - 8) * (int)iPercentDone / 100, iHeight - 8);
+            inputGraphics.FillRectangle(sbWidget, xOffset + 4, yOffset + 4, (iWidth - 8) * iPercentDone / 100, iHeight - 8);
 
             Pen penBack = new Pen(backColor, 3);
             Pen penFrame = new Pen(Color.FromArgb(190 ,190, 190), 2);

@@ -177,7 +177,7 @@ namespace vFactory
         /// </summary>
         public static void addTextLabel(Graphics inputGraphics, string sText, Alignment align, int xOffset, int yOffset, int iCellsWide, Form1.LightColors inputColor)
         {
-            int offset =(int) 1;
+            int offset = 1;
             inputGraphics.SmoothingMode = SmoothingMode.AntiAlias;
             inputGraphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
 

@@ -24,32 +24,26 @@ namespace vFactory
         /// </summary>
         public static GraphicsPath getBottomRoundedRectangle(int iX, int iY, int iRadius, int iWidth, int iHeight)
         {
-            int iX2 = iX;
-            int iY2 = iY;
-            int iW = iWidth;
-            int iH = iHeight;
-            int iRad = iRadius;
-
-            int xw = iX2 + iW;
-            int yh = iY2 + iH;
-            int xwr = xw - iRad;
-            int yhr = yh - iRad;
-            int xr = iX2 + iRad;
-            int yr = iY2 + iRad;
+            int xw = iX + iWidth;
+            int yh = iY + iHeight;
+            int xwr = xw - iRadius;
+            int yhr = yh - iRadius;
+            int xr = iX + iRadius;
+            int yr = iY + iRadius;
             int r2 = iRadius * 2;
             int xwr2 = xw - r2;
             int yhr2 = yh - r2;
 
             GraphicsPath p = new GraphicsPath();
             p.StartFigure();
-            p.AddLine(iX2, iY2, xw, iY2);
+            p.AddLine(iX, iY, xw, iY);
             p.AddLine(xw, yr, xw, yhr);
             // GDI+ sweeps angles clockwise with y pointing down, so 0 to 90 degrees inside the 2r
             // box traces the bottom-right corner.
             p.AddArc(xwr2, yhr2, r2, r2, 0, 90);
             p.AddLine(xwr, yh, xr, yh);
-            p.AddArc(iX2, yhr2, r2, r2, 90, 90);
-            p.AddLine(iX2, yhr, iX2, yr);
+            p.AddArc(iX, yhr2, r2, r2, 90, 90);
+            p.AddLine(iX, yhr, iX, yr);
             p.CloseFigure();
             return p;
         }
