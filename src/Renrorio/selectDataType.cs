@@ -231,7 +231,7 @@ namespace Renrorio
             // is 94 + 22*3 = 160.
             for (int i = 0; i < toolStrip1.Items.Count; i++) { if (toolStrip1.Items[i].Visible) { iVisibleButtons++; } }
 
-            this.Height = 94 + 22 * (iVisibleButtons + 0);
+            this.Height = 94 + 22 * iVisibleButtons;
             this.Width = iWidth;
 
             // Centres the tool strip horizontally once the width is known.
