@@ -50,7 +50,7 @@ namespace vFactory
         private TextBox tbName;
         private OKCancelHelp okCancelHelp1;
         private SaveFileDialog saveFileDialog1;
-        private DataGridViewComboBoxColumn tagsDataGridViewTextBoxColumn;
+        private DataGridViewComboBoxColumn tagsDataGridViewComboBoxColumn;
         private DataGridViewButtonColumn Delete;
         private Button bnUp;
         private Button bnDown;
@@ -124,19 +124,19 @@ namespace vFactory
             ArrayList alKeys = new ArrayList();
             // Only non-array connections can be logged. The names are sorted so the tag dropdown
             // is alphabetical.
-            foreach (KeyValuePair<string, connection> conn in parentF1.grid1.myConns.dict)
+            foreach (KeyValuePair<string, connection> keyValuePair in parentF1.grid1.myConns.dict)
             {
-                connection thisConn = (connection)conn.Value;
+                connection thisConn = keyValuePair.Value;
                 if (!thisConn.bIsArray)
                 {
-                    alKeys.Add(conn.Key);
+                    alKeys.Add(keyValuePair.Key);
                 }
             }
 
             alKeys.Sort();
             for (int i = 0; i < alKeys.Count; i++)
             {
-                tagsDataGridViewTextBoxColumn.Items.Add(alKeys[i]);
+                tagsDataGridViewComboBoxColumn.Items.Add(alKeys[i]);
             }
 
 
@@ -372,13 +372,13 @@ namespace vFactory
             int row = iRow;
             if (row <= 0 || row >= this.dataTable1.Rows.Count)
                 return;
-            DataRow ccPrev = this.dataTable1.NewRow();
-            ccPrev.ItemArray = this.dataTable1.Rows[row].ItemArray;
+            DataRow rowCopy = this.dataTable1.NewRow();
+            rowCopy.ItemArray = this.dataTable1.Rows[row].ItemArray;
 
             int iCurrentRow = dataGridView1.CurrentCell.RowIndex;
 
             this.dataTable1.Rows.RemoveAt(row);
-            this.dataTable1.Rows.InsertAt(ccPrev, row - 1);
+            this.dataTable1.Rows.InsertAt(rowCopy, row - 1);
 
             dataGridView1.CurrentCell = dataGridView1.Rows[iCurrentRow - 1].Cells[0];
         }
@@ -390,13 +390,13 @@ namespace vFactory
             if (row < 0 || row >= this.dataTable1.Rows.Count - 1)
                 return;
 
-            DataRow ccPrev = this.dataTable1.NewRow();
-            ccPrev.ItemArray = this.dataTable1.Rows[row].ItemArray;
+            DataRow rowCopy = this.dataTable1.NewRow();
+            rowCopy.ItemArray = this.dataTable1.Rows[row].ItemArray;
 
             int iCurrentRow = dataGridView1.CurrentCell.RowIndex;
 
             this.dataTable1.Rows.RemoveAt(row);
-            this.dataTable1.Rows.InsertAt(ccPrev, row + 1);
+            this.dataTable1.Rows.InsertAt(rowCopy, row + 1);
 
             dataGridView1.CurrentCell = dataGridView1.Rows[iCurrentRow + 1].Cells[0];
         }
@@ -425,7 +425,7 @@ namespace vFactory
             this.dataTable1 = new System.Data.DataTable();
             this.dataTags = new System.Data.DataColumn();
             this.dataGridView1 = new System.Windows.Forms.DataGridView();
-            this.tagsDataGridViewTextBoxColumn = new System.Windows.Forms.DataGridViewComboBoxColumn();
+            this.tagsDataGridViewComboBoxColumn = new System.Windows.Forms.DataGridViewComboBoxColumn();
             this.Delete = new System.Windows.Forms.DataGridViewButtonColumn();
             this.cbIncludeColumnNames = new System.Windows.Forms.CheckBox();
             this.label2 = new System.Windows.Forms.Label();
@@ -576,7 +576,7 @@ namespace vFactory
             this.dataGridView1.AutoGenerateColumns = false;
             this.dataGridView1.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.dataGridView1.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
-            this.tagsDataGridViewTextBoxColumn,
+            this.tagsDataGridViewComboBoxColumn,
             this.Delete});
             this.dataGridView1.DataMember = "Table1";
             this.dataGridView1.DataSource = this.dataSet1;
@@ -588,14 +588,14 @@ namespace vFactory
             this.dataGridView1.CellMouseClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dataGridView1_CellMouseClick);
             this.dataGridView1.RowEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView1_RowEnter);
             // 
-            // tagsDataGridViewTextBoxColumn
+            // tagsDataGridViewComboBoxColumn
             // 
-            this.tagsDataGridViewTextBoxColumn.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
-            this.tagsDataGridViewTextBoxColumn.DataPropertyName = "Tags";
-            this.tagsDataGridViewTextBoxColumn.HeaderText = "Tags To Log";
-            this.tagsDataGridViewTextBoxColumn.Name = "tagsDataGridViewTextBoxColumn";
-            this.tagsDataGridViewTextBoxColumn.Resizable = System.Windows.Forms.DataGridViewTriState.True;
-            this.tagsDataGridViewTextBoxColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
+            this.tagsDataGridViewComboBoxColumn.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
+            this.tagsDataGridViewComboBoxColumn.DataPropertyName = "Tags";
+            this.tagsDataGridViewComboBoxColumn.HeaderText = "Tags To Log";
+            this.tagsDataGridViewComboBoxColumn.Name = "tagsDataGridViewComboBoxColumn";
+            this.tagsDataGridViewComboBoxColumn.Resizable = System.Windows.Forms.DataGridViewTriState.True;
+            this.tagsDataGridViewComboBoxColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
             // 
             // Delete
             // 
