@@ -22,7 +22,7 @@ namespace vFactory
         private System.Windows.Forms.DataGridView dataGridView1;
         private Renrorio.OKCancelHelp okCancelHelp1;
         private System.Windows.Forms.Button bnRecipe;
-        private System.Windows.Forms.DataGridViewButtonColumn recipesDataGridViewTextBoxColumn;
+        private System.Windows.Forms.DataGridViewButtonColumn recipesDataGridViewButtonColumn;
         private System.Windows.Forms.DataGridViewButtonColumn Delete;
         private System.Collections.ArrayList alLocalRecipes = new System.Collections.ArrayList();
         
@@ -152,7 +152,7 @@ namespace vFactory
             this.dataGridView1 = new System.Windows.Forms.DataGridView();
             this.okCancelHelp1 = new Renrorio.OKCancelHelp();
             this.bnRecipe = new System.Windows.Forms.Button();
-            this.recipesDataGridViewTextBoxColumn = new System.Windows.Forms.DataGridViewButtonColumn();
+            this.recipesDataGridViewButtonColumn = new System.Windows.Forms.DataGridViewButtonColumn();
             this.Delete = new System.Windows.Forms.DataGridViewButtonColumn();
             ((System.ComponentModel.ISupportInitialize)(this.dataSet1)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.dataTable1)).BeginInit();
@@ -184,7 +184,7 @@ namespace vFactory
             this.dataGridView1.AutoGenerateColumns = false;
             this.dataGridView1.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.dataGridView1.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
-            this.recipesDataGridViewTextBoxColumn,
+            this.recipesDataGridViewButtonColumn,
             this.Delete});
             this.dataGridView1.DataMember = "Table1";
             this.dataGridView1.DataSource = this.dataSet1;
@@ -216,14 +216,14 @@ namespace vFactory
             this.bnRecipe.UseVisualStyleBackColor = true;
             this.bnRecipe.Click += new System.EventHandler(this.bnRecipe_Click);
             // 
-            // recipesDataGridViewTextBoxColumn
+            // recipesDataGridViewButtonColumn
             // 
-            this.recipesDataGridViewTextBoxColumn.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
-            this.recipesDataGridViewTextBoxColumn.DataPropertyName = "Recipes";
-            this.recipesDataGridViewTextBoxColumn.HeaderText = "Recipes";
-            this.recipesDataGridViewTextBoxColumn.Name = "recipesDataGridViewTextBoxColumn";
-            this.recipesDataGridViewTextBoxColumn.Resizable = System.Windows.Forms.DataGridViewTriState.True;
-            this.recipesDataGridViewTextBoxColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
+            this.recipesDataGridViewButtonColumn.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
+            this.recipesDataGridViewButtonColumn.DataPropertyName = "Recipes";
+            this.recipesDataGridViewButtonColumn.HeaderText = "Recipes";
+            this.recipesDataGridViewButtonColumn.Name = "recipesDataGridViewButtonColumn";
+            this.recipesDataGridViewButtonColumn.Resizable = System.Windows.Forms.DataGridViewTriState.True;
+            this.recipesDataGridViewButtonColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
             // 
             // Delete
             // 
