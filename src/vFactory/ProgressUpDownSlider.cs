@@ -24,7 +24,7 @@ namespace vFactory
         private Renrorio.tagPicker tpIncrement;
         private System.Windows.Forms.Label label5;
         private System.Windows.Forms.Label label6;
-        private System.Windows.Forms.Label OI;
+        private System.Windows.Forms.Label labelIncrement;
         private Grid gridParent;
         protected override void Dispose(bool disposing)
         {
@@ -44,7 +44,7 @@ namespace vFactory
             this.label3 = new System.Windows.Forms.Label();
             this.label5 = new System.Windows.Forms.Label();
             this.label6 = new System.Windows.Forms.Label();
-            this.OI = new System.Windows.Forms.Label();
+            this.labelIncrement = new System.Windows.Forms.Label();
             this.tpIncrement = new Renrorio.tagPicker();
             this.tpMax = new Renrorio.tagPicker();
             this.tpMin = new Renrorio.tagPicker();
@@ -89,14 +89,14 @@ namespace vFactory
             this.label6.TabIndex = 88;
             this.label6.Text = "Min";
             // 
-            // OI
+            // labelIncrement
             // 
-            this.OI.AutoSize = true;
-            this.OI.Location = new System.Drawing.Point(253, 61);
-            this.OI.Name = "OI";
-            this.OI.Size = new System.Drawing.Size(56, 13);
-            this.OI.TabIndex = 89;
-            this.OI.Text = "Increment";
+            this.labelIncrement.AutoSize = true;
+            this.labelIncrement.Location = new System.Drawing.Point(253, 61);
+            this.labelIncrement.Name = "labelIncrement";
+            this.labelIncrement.Size = new System.Drawing.Size(56, 13);
+            this.labelIncrement.TabIndex = 89;
+            this.labelIncrement.Text = "Increment";
             // 
             // tpIncrement
             // 
@@ -154,7 +154,7 @@ namespace vFactory
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.FromArgb(120, 120, 120);
             this.ClientSize = new System.Drawing.Size(360, 155);
-            this.Controls.Add(this.OI);
+            this.Controls.Add(this.labelIncrement);
             this.Controls.Add(this.label6);
             this.Controls.Add(this.label5);
             this.Controls.Add(this.tpIncrement);
@@ -229,7 +229,7 @@ namespace vFactory
                 tpMax.initialData(dictTagsLocal, myVTValue, true, false, IPAddress.Parse("169.254.1.2"), sTagMax, false);
                 setupTP(tpMax);
                 // Only UpDown uses an increment, so the Progress and Slider paths hide it.
-                OI.Visible = false;
+                labelIncrement.Visible = false;
                 tpIncrement.Visible = false;
                 setupTP(tpIncrement);
                 // With a tag already stored, value pickers are retyped now to match it. An empty
@@ -271,7 +271,7 @@ namespace vFactory
                 string sTagMax = Renrorio.Element.getText(DataSliderParent.eMax, true);
                 tpMax.initialData(dictTagsLocal, myVTValue, true, false, IPAddress.Parse("169.254.1.2"), sTagMax, false);
                 setupTP(tpMax);
-                OI.Visible = false;
+                labelIncrement.Visible = false;
                 tpIncrement.Visible = false;
                 if (string.Compare(sTagProgress, "") != 0)
                 {
