@@ -42,13 +42,13 @@ namespace vFactory
 
         public static DataAdjustNumber transferDataOnly(object input)
         {
-            DataAdjustNumber tsbadnOut = new DataAdjustNumber();
+            DataAdjustNumber copy = new DataAdjustNumber();
             // The key, minimum and maximum elements are copied one by one, so the new object
             // shares no elements with the source.
-            tsbadnOut.eKey = Element.transferDataOnly(((DataAdjustNumber)input).eKey);
-            tsbadnOut.eMin = Element.transferDataOnly(((DataAdjustNumber)input).eMin);
-            tsbadnOut.eMax = Element.transferDataOnly(((DataAdjustNumber)input).eMax);
-            return tsbadnOut;
+            copy.eKey = Element.transferDataOnly(((DataAdjustNumber)input).eKey);
+            copy.eMin = Element.transferDataOnly(((DataAdjustNumber)input).eMin);
+            copy.eMax = Element.transferDataOnly(((DataAdjustNumber)input).eMax);
+            return copy;
         }
         public Element eKey = new Element();
         public Element eMin = new Element();
