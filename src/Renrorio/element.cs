@@ -119,23 +119,22 @@ namespace Renrorio
         /// </summary>
         public static byte getIndexFromMask(ushort inputMask)
         {
-            ushort uMask = inputMask;
-            if (uMask == (ushort)0x0001) { return 0; }
-            if (uMask == (ushort)0x0002) { return 1; }
-            if (uMask == (ushort)0x0004) { return 2; }
-            if (uMask == (ushort)0x0008) { return 3; }
-            if (uMask == (ushort)0x0010) { return 4; }
-            if (uMask == (ushort)0x0020) { return 5; }
-            if (uMask == (ushort)0x0040) { return 6; }
-            if (uMask == (ushort)0x0080) { return 7; }
-            if (uMask == (ushort)0x0100) { return 8; }
-            if (uMask == (ushort)0x0200) { return 9; }
-            if (uMask == (ushort)0x0400) { return 10; }
-            if (uMask == (ushort)0x0800) { return 11; }
-            if (uMask == (ushort)0x1000) { return 12; }
-            if (uMask == (ushort)0x2000) { return 13; }
-            if (uMask == (ushort)0x4000) { return 14; }
-            if (uMask == (ushort)0x8000) { return 15; }
+            if (inputMask == 0x0001) { return 0; }
+            if (inputMask == 0x0002) { return 1; }
+            if (inputMask == 0x0004) { return 2; }
+            if (inputMask == 0x0008) { return 3; }
+            if (inputMask == 0x0010) { return 4; }
+            if (inputMask == 0x0020) { return 5; }
+            if (inputMask == 0x0040) { return 6; }
+            if (inputMask == 0x0080) { return 7; }
+            if (inputMask == 0x0100) { return 8; }
+            if (inputMask == 0x0200) { return 9; }
+            if (inputMask == 0x0400) { return 10; }
+            if (inputMask == 0x0800) { return 11; }
+            if (inputMask == 0x1000) { return 12; }
+            if (inputMask == 0x2000) { return 13; }
+            if (inputMask == 0x4000) { return 14; }
+            if (inputMask == 0x8000) { return 15; }
             return 0; 
         }
         /// <summary>
@@ -149,20 +148,20 @@ namespace Renrorio
             ushort uMask = 0;
             if (cpd.mask == 0x0001) { uMask = 0; }
             else if (cpd.mask == 0x0002) { uMask = 1; }
-            else if (cpd.mask == (ushort)0x0004) { uMask = 2; }
-            else if (cpd.mask == (ushort)0x0008) { uMask = 3; }
-            else if (cpd.mask == (ushort)0x0010) { uMask = 4; }
-            else if (cpd.mask == (ushort)0x0020) { uMask = 5; }
-            else if (cpd.mask == (ushort)0x0040) { uMask = 6; }
-            else if (cpd.mask == (ushort)0x0080) { uMask = 7; }
-            else if (cpd.mask == (ushort)0x0100) { uMask = 8; }
-            else if (cpd.mask == (ushort)0x0200) { uMask = 9; }
-            else if (cpd.mask == (ushort)0x0400) { uMask = 10; }
-            else if (cpd.mask == (ushort)0x0800) { uMask = 11; }
-            else if (cpd.mask == (ushort)0x1000) { uMask = 12; }
-            else if (cpd.mask == (ushort)0x2000) { uMask = 13; }
-            else if (cpd.mask == (ushort)0x4000) { uMask = 14; }
-            else if (cpd.mask == (ushort)0x8000) { uMask = 15; }
+            else if (cpd.mask == 0x0004) { uMask = 2; }
+            else if (cpd.mask == 0x0008) { uMask = 3; }
+            else if (cpd.mask == 0x0010) { uMask = 4; }
+            else if (cpd.mask == 0x0020) { uMask = 5; }
+            else if (cpd.mask == 0x0040) { uMask = 6; }
+            else if (cpd.mask == 0x0080) { uMask = 7; }
+            else if (cpd.mask == 0x0100) { uMask = 8; }
+            else if (cpd.mask == 0x0200) { uMask = 9; }
+            else if (cpd.mask == 0x0400) { uMask = 10; }
+            else if (cpd.mask == 0x0800) { uMask = 11; }
+            else if (cpd.mask == 0x1000) { uMask = 12; }
+            else if (cpd.mask == 0x2000) { uMask = 13; }
+            else if (cpd.mask == 0x4000) { uMask = 14; }
+            else if (cpd.mask == 0x8000) { uMask = 15; }
             ushort uRetVal = (ushort)((cpd.index * 16) + (uMask));
             if (string.Compare(inputElement.sIndex, "") != 0)
             {
