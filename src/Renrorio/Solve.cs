@@ -158,7 +158,7 @@ namespace Renrorio
                         // A by-value whole array always fills all three words: index, a zero
                         // middle word, then the array size, which matches the 2 extra words
                         // counted for this case.
-                        vFactory.Form1.seperateUI16IntoTwoBytes((UInt16)conn.index, ref byIndexOrImmediateLowUpper, ref byIndexOrImmediateLowLower);
+                        vFactory.Form1.seperateUI16IntoTwoBytes(conn.index, ref byIndexOrImmediateLowUpper, ref byIndexOrImmediateLowLower);
                         vFactory.Form1.seperateUI16IntoTwoBytes(0, ref byMaskOrImmediateHighUpper, ref byMaskOrImmediateHighLower);
                         vFactory.Form1.seperateI16IntoTwoBytes((Int16)conn.iArraySize, ref byArraySizeUpper, ref byArraySizeLower);
                     }
@@ -233,12 +233,12 @@ namespace Renrorio
                             vFactory.Form1.seperateUI16IntoTwoBytes(conn.index, ref byIndexOrImmediateLowUpper, ref byIndexOrImmediateLowLower);
                             if (conn.dataType == dataTypes._bit)
                             {
-                                vFactory.Form1.seperateUI16IntoTwoBytes((UInt16)conn.mask, ref byMaskOrImmediateHighUpper, ref byMaskOrImmediateHighLower);
+                                vFactory.Form1.seperateUI16IntoTwoBytes(conn.mask, ref byMaskOrImmediateHighUpper, ref byMaskOrImmediateHighLower);
                             }
                         }
                         else
                         {
-                            vFactory.Form1.seperateUI16IntoTwoBytes((UInt16)conn.index, ref byIndexOrImmediateLowUpper, ref byIndexOrImmediateLowLower);
+                            vFactory.Form1.seperateUI16IntoTwoBytes(conn.index, ref byIndexOrImmediateLowUpper, ref byIndexOrImmediateLowLower);
                             vFactory.Form1.seperateI16IntoTwoBytes((Int16)conn.iArraySize, ref byArraySizeUpper, ref byArraySizeLower);
                             //create index bits
 
@@ -259,15 +259,14 @@ namespace Renrorio
                             }
                             else
                             {
-                                UInt16 uiTemp = 0;
-                                uiTemp = getIndexAsInt(eInput.sIndex);	//immediate
+                                UInt16 uiTemp = getIndexAsInt(eInput.sIndex);	//immediate
                                 vFactory.Form1.seperateUI16IntoTwoBytes(uiTemp, ref byMaskOrImmediateHighUpper, ref byMaskOrImmediateHighLower);
                             }
                         }
                     }
                     else
                     {
-                        vFactory.Form1.seperateUI16IntoTwoBytes((UInt16)conn.index, ref byIndexOrImmediateLowUpper, ref byIndexOrImmediateLowLower);
+                        vFactory.Form1.seperateUI16IntoTwoBytes(conn.index, ref byIndexOrImmediateLowUpper, ref byIndexOrImmediateLowLower);
                     }
                 }
             }
