@@ -359,7 +359,7 @@ namespace vFactory
 			}
 		}
 
-		private void SingleVariable_Paint(object sender, PaintEventArgs e)
+		private void ButtonOrRadio_Paint(object sender, PaintEventArgs e)
 		{
 			Graphics g = e.Graphics;
             DrawingMain.drawFormUpperFade(g, ClientSize.Height, ClientSize.Width);
@@ -881,7 +881,7 @@ namespace vFactory
             this.Name = "ButtonOrRadio";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Button or Radio";
-            this.Paint += new System.Windows.Forms.PaintEventHandler(this.SingleVariable_Paint);
+            this.Paint += new System.Windows.Forms.PaintEventHandler(this.ButtonOrRadio_Paint);
             this.flowLayoutPanel1.ResumeLayout(false);
             this.flowButtonTypes.ResumeLayout(false);
             this.flowButtonTypes.PerformLayout();
